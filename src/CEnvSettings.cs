@@ -114,9 +114,9 @@ reader.Close();
 				if( begin >= 0 )
 				{
 					int last = line.LastIndexOf( "</EnvVer>" );
-					// decimal.Parse uses the current culture and throws outside this method's
+					// decimal.Parse reads the version invariantly and throws outside this method's
 					// handling if the text is not a number.
-					ver = decimal.Parse( line.Substring( begin + ever.Length, last - begin - ever.Length ) );
+					ver = decimal.Parse( line.Substring( begin + ever.Length, last - begin - ever.Length ), System.Globalization.CultureInfo.InvariantCulture );
 					// Files newer than the 2.00 format are rejected and marked Old.
 					if (CEnvSettings.ENV_VERSION_VICSIM_II < ver)
 					{

@@ -290,7 +290,7 @@ namespace ViCSiM
                         {
                             // Clears the top bit that flags an extended ID: 0x80000123 becomes
                             // 0x123.
-                            if (IdList[j] > (uint)0x80000000)
+                            if (IdList[j] >= (uint)0x80000000)
                             {
                                 retInt = (int)IdList[j] - int.MinValue;
                                 flg = true;

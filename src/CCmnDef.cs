@@ -1,0 +1,210 @@
+using System;
+using System.Collections;
+using System.Drawing;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Xml.Serialization;
+
+namespace ViCSiM
+{
+	/// <summary>
+	/// Definitions and helpers shared by every form: enums, tables, the application state and
+	/// the copy helpers.
+	/// </summary>
+	public static class CCmnDef
+	{
+		#region 列挙型
+		public enum Mode : byte { Simulation = 1, Monitor = 2 }
+		/* プロジェクトファイルの状態 */
+		public enum Status { Non, Normal, Updated, Old, Bad }
+		public enum MODE : byte { STOP = 0, START = 1 }
+		/* 送信種別(デバイスへ送る値) */
+		public enum SEND_TYPE : byte { NONE = 0, ONCE = 1, CONTINUOUS = 2 }
+		/* シミュレーション制御(デバイスの状態値と同じ) */
+		public enum CTRL_MODE : byte { Stop = 0, Run = 1, Step = 2, Break = 3 }
+		public enum DIR : byte { RX = 0, TX = 1, Recv = 0, Send = 1 }
+		public enum DIR_MODE : byte { RX = 0, TX = 1 }
+		public enum CH : byte { CAN1 = 0, CAN2 = 1, LIN = 2 }
+		public enum CAN_CH_NO : byte { Can1 = 0, Can2 = 1 }
+		/* GW以上はLIN、PSはフレームでない行 */
+		public enum MODE_CH : byte { GW = 2, PS = 255 }
+		public enum CAN_FRAME : byte { FRAME = 0, Remote = 1 }
+		public enum FRAME_TYPE_CAN : byte { FRM_NORMAL = 0, FRM_REMOTE = 1 }
+		public enum SLAVE_TYPE : byte { MASTER = 0, ID = 1 }
+		public enum CHECKSUM_NO : byte { Standard = 0, Extended = 1 }
+		public enum ST_CSTYPE : byte { CS_ADD = 0, BSD_FIX = 1 }
+		public enum LIN_MODE : byte { OK = 0 }
+		/* ログファイルの形式(ファイルダイアログのFilterIndex - 1) */
+		public enum FILE_TYPE { TEXT = 0, CSV = 1, ASC = 2 }
+		public enum LOG_FILE_TYPE { Text = 0, Csv = 1, Vector = 2 }
+		/* ログ表示の列 */
+		public enum ColLog { Time = 0, Interval, Ch, Dir, Type, Id, Dlc, Data, Cs, Status, Info }
+		#endregion
+
+		#region 定数
+		public const int MASK_DATA_X = 0x200;		/* バイト全体がDon't care */
+		public const int MASK_DATA_VAR = 0x100;		/* ビット単位のDon't care */
+		public const int RES_FRAME_MAX = 50;
+		public const int SEND_FRAME_MAX = 50;
+		public const int RES_DATA_MAX = 8;
+		public const int LIN_CH = 2;
+		#endregion
+
+		#region テーブル
+		/* ID種別ごと(標準, 拡張, LIN) */
+		public static readonly uint[] MAX_ID = { 0x7FF, 0x1FFFFFFF, 0x3F };
+		public static readonly uint[] ID_LEN = { 3, 8, 2 };
+		public static readonly uint[] ID_BIT_LEN = { 11, 29, 6 };
+		public static readonly string[] ID_FORMAT = { "X3", "X8", "X2" };
+		public static readonly string[] ID_TYPE = { "Standard", "Extended", "LIN" };
+		public static readonly string[] CAN_ID_TYPE = { "Standard", "Extended" };
+
+		/* The text tables below are also the log file format: do not translate them. */
+		public static readonly string[] CH_TYPE = { "CAN1", "CAN2", "LIN1", "LIN2" };
+		public static readonly string[] DIR_TYPE = { "Rx", "Tx" };
+		public static readonly string[] CAN_FRAME_TYPE = { "Data", "Remote" };
+		public static readonly string[] MASTER_FRAME_TYPE = { "Header", "Header + Response" };
+		public static readonly string[] SLAVE_FRAME_TYPE = { "Response", "Receive" };
+		public static readonly string[] MASTER_SHORT_TYPE = { "Hdr", "Hdr+Rsp" };
+		public static readonly string[] SLAVE_SHORT_TYPE = { "Rsp", "Rcv" };
+		public static readonly string[] CHECKSUM_TYPE = { "Classic", "Enhanced" };
+		public static readonly string[] ALL_CS_TYPE = { "Classic", "Enhanced", "Any" };
+		public static readonly string[] ST_CS_TYPE = { "C", "E", "*" };
+		public static readonly string[] LIN_STATUS = { "OK", "Parity error", "Break error", "Sync error", "Header error",
+														"No response", "Response timeout", "Framing error", "Checksum error" };
+		/* LOG_FILE_TYPEごとの区切り文字 */
+		public static readonly string[] LOG_SEP = { "\t", ",", " " };
+		#endregion
+
+		#region 状態
+		public static Status PROJFS = Status.Non;
+		#endregion
+
+		/// <summary>
+		/// One log line as text, as the log view shows it and the log files hold it.
+		/// </summary>
+		public class LOG
+		{
+			public string Time = string.Empty;
+			public string TimeDt = string.Empty;
+			public string Ch = string.Empty;
+			public string Dir = string.Empty;
+			public string Type = string.Empty;
+			public string Id = string.Empty;
+			public string Dlc = string.Empty;
+			public string[] Data = new string[0];
+			public string LinCsType = string.Empty;
+			public string LinChecksum = string.Empty;
+			public string LinStatus = string.Empty;
+		}
+
+		/// <summary>
+		/// Reads one line of a text, CSV or (converted) ASC log. Returns false for headers and
+		/// lines that are not log lines.
+		/// </summary>
+		public static bool ReadLogLine(string line, int fileType, ref LOG log)
+		{
+			try
+			{
+				string sep = LOG_SEP[fileType];
+				string[] item = line.Split(new string[] { sep }, StringSplitOptions.None)
+									.Select(s => s.Trim()).Where(s => s.Length > 0).ToArray();
+				double time;
+				if (item.Length < 3 || !double.TryParse(item[0], NumberStyles.Float, CultureInfo.CurrentCulture, out time))
+				{
+					return false;
+				}
+				log.Time = item[0];
+				log.TimeDt = item[1];
+				log.Ch = item[2];
+				int ch = Array.IndexOf(CH_TYPE, log.Ch);
+				if (ch < 0)
+				{
+					/* [Start]/[Stop]など */
+					return true;
+				}
+				if (item.Length < 7)
+				{
+					return false;
+				}
+				log.Dir = item[3];
+				log.Type = item[4];
+				log.Id = item[5];
+				log.Dlc = item[6];
+				int dlc = int.Parse(log.Dlc);
+				if (ch < LIN_CH && log.Type == CAN_FRAME_TYPE[(int)CAN_FRAME.Remote])
+				{
+					dlc = 0;
+				}
+				dlc = Math.Min(dlc, RES_DATA_MAX);
+				if (item.Length < 7 + dlc)
+				{
+					return false;
+				}
+				log.Data = item.Skip(7).Take(dlc).ToArray();
+				if (ch >= LIN_CH)
+				{
+					if (item.Length < 10 + dlc)
+					{
+						return false;
+					}
+					log.LinCsType = item[7 + dlc];
+					log.LinChecksum = item[8 + dlc];
+					log.LinStatus = string.Join(sep == " " ? " " : sep, item.Skip(9 + dlc)).Trim();
+				}
+				return true;
+			}
+			catch (Exception)
+			{
+				return false;
+			}
+		}
+
+		#region コピー
+		/// <summary>
+		/// Copies the frame members of src into the existing dst object (arrays are cloned), so
+		/// that property setters notify the views bound to dst.
+		/// </summary>
+		public static void Copy<T1, T2>(T1 src, ref T2 dst)
+		{
+			foreach (PropertyInfo pi in typeof(PkgInfo).GetProperties())
+			{
+				object value = pi.GetValue(src, null);
+				if (value is Array)
+				{
+					value = ((Array)value).Clone();
+				}
+				pi.SetValue(dst, value, null);
+			}
+		}
+
+		/// <summary>
+		/// Returns an independent copy, made by writing src as XML and reading it back.
+		/// </summary>
+		public static T DeepCopy<T>(T src)
+		{
+			using (var ms = new MemoryStream())
+			{
+				var xs = new XmlSerializer(src.GetType());
+				xs.Serialize(ms, src);
+				ms.Position = 0;
+				return (T)xs.Deserialize(ms);
+			}
+		}
+		#endregion
+
+		#region 色
+		public static int ConvetColorToRgb(Color color)
+		{
+			return color.ToArgb() & 0xFFFFFF;
+		}
+
+		public static Color ConvetRgbToColor(int rgb)
+		{
+			return Color.FromArgb(255, Color.FromArgb(rgb));
+		}
+		#endregion
+	}
+}
