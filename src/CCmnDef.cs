@@ -5,6 +5,7 @@ using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Windows.Forms;
 using System.Xml.Serialization;
 
 namespace ViCSiM
@@ -41,6 +42,19 @@ namespace ViCSiM
 		public enum LOG_FILE_TYPE { Text = 0, Csv = 1, Vector = 2 }
 		/* ログ表示の列 */
 		public enum ColLog { Time = 0, Interval, Ch, Dir, Type, Id, Dlc, Data, Cs, Status, Info }
+		/* フォーム間メッセージ(開始/停止はFormMainのWM_CYCLIC_START/STOPと同じ値) */
+		public enum USER_MSG
+		{
+			MSG_SHORTCUT_START = 1134,
+			MSG_SHORTCUT_STOP = 1135,
+			MSG_CUT_ENABLE = WM_COPY_ENABLE,
+			MSG_CUT_DISABLE = WM_COPY_DISABLE,
+			MSG_STATUS_CHECK_DB_ENABLE = WM_ENABLE,
+			MSG_STATUS_CHECK_DB_DISABLE = WM_DISABLE,
+			MSG_LOOP_STATUS_VIEW = 1150,
+			MSG_LOOP_COUNT_SIM_START = 1151,
+			MSG_LOOP_COUNT_STOP = 1152,
+		}
 		#endregion
 
 		#region 定数
@@ -50,6 +64,15 @@ namespace ViCSiM
 		public const int SEND_FRAME_MAX = 50;
 		public const int RES_DATA_MAX = 8;
 		public const int LIN_CH = 2;
+
+		/* ウィンドウメッセージ */
+		public const int WM_START_MONITOR = 1134;
+		public const int WM_STOP_MONITOR = 1135;
+		public const int WM_COPY_ENABLE = 1139;		/* 貼り付け可能 */
+		public const int WM_COPY_DISABLE = 1140;
+		public const int WM_ENABLE = 1141;			/* 実行ボタン有効 */
+		public const int WM_DISABLE = 1142;
+		public const int WM_REFLECTED = 1143;
 		#endregion
 
 		#region テーブル
@@ -80,6 +103,7 @@ namespace ViCSiM
 
 		#region 状態
 		public static Status PROJFS = Status.Non;
+		public static bool fDevExist;				/* ViCSiMが見つかった */
 		#endregion
 
 		/// <summary>
@@ -161,6 +185,51 @@ namespace ViCSiM
 				return false;
 			}
 		}
+
+		#region メッセージ
+		private static readonly MethodInfo WND_PROC = typeof(Control).GetMethod("WndProc", BindingFlags.Instance | BindingFlags.NonPublic);
+
+		/// <summary>
+		/// Delivers a message to a window of this program at once, by calling its WndProc in
+		/// this process (as SendMessage would).
+		/// </summary>
+		public static int SendMsg(int hWnd, int msg)
+		{
+			return Dispatch(Control.FromHandle((IntPtr)hWnd), msg, IntPtr.Zero);
+		}
+
+		private static int Dispatch(Control ctrl, int msg, IntPtr lParam)
+		{
+			if (ctrl == null || ctrl.IsDisposed)
+			{
+				return 0;
+			}
+			object[] args = { Message.Create(ctrl.Handle, msg, IntPtr.Zero, lParam) };
+			WND_PROC.Invoke(ctrl, args);
+			return (int)((Message)args[0]).Result;
+		}
+
+		/* 開いている全フォームへ送る */
+		private static void Broadcast(int msg)
+		{
+			foreach (Form form in Application.OpenForms.Cast<Form>().ToArray())
+			{
+				if (form.IsHandleCreated)
+				{
+					Dispatch(form, msg, IntPtr.Zero);
+				}
+			}
+		}
+
+		/// <summary>
+		/// Turns the run buttons of every open view off after a failed transfer. It runs while
+		/// the device is locked, so the views only switch buttons here.
+		/// </summary>
+		public static void CloseAllStartBtn()
+		{
+			Broadcast(WM_DISABLE);
+		}
+		#endregion
 
 		#region コピー
 		/// <summary>

@@ -34,6 +34,13 @@ namespace ViCSiM
         private const string VicsimInterfaceX86DLLFile = "vicsim_ii_x86.dll";
         private const string VicsimInterfaceXPDLLFile = "vicsim_wxp_x86.dll";
 
+        // Results as the views compare them
+        public enum USB_ERR_NO : uint
+        {
+            NO_ERR = ERR_SUCCESS,
+            WRITE_LOG_DATA_RUN = ERR_CMD_STATUS,
+        }
+
         /// <summary>
         /// The log buffer is filled by SendLogCommand, and LogCount is the next write offset into
         /// it.
@@ -146,7 +153,8 @@ namespace ViCSiM
                     Index--;
                 }
 
-                for (Index = Index; 0 >= Index; Index--)
+                // Counts down to 0; the ushort wraps past 0 and ends the loop.
+                for (; Index < MAX_DEVICE; Index--)
                 {
                     VicsimInterfacew.Close(Index);
                 }
@@ -1936,5 +1944,13 @@ namespace ViCSiM
             }
             return true;
         }
+    }
+
+    // CANの状態(エラーステータス、受信/送信エラーカウント)
+    public struct CanStatus
+    {
+        public byte ErrStaus;
+        public byte RxErrCount;
+        public byte TxErrCount;
     }
 }
