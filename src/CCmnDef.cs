@@ -101,6 +101,39 @@ namespace ViCSiM
 		public static readonly string[] LOG_SEP = { "\t", ",", " " };
 		#endregion
 
+		#region グリッドの表示
+		public static readonly Color DGV_BACKCOLOR = Color.White;
+		public static readonly Color DGV_FORECOLOR = Color.Black;
+		public static readonly Color DGV_DISABLE_FORECOLOR = Color.Silver;
+		public static readonly Color DGV_READONLY_BACKCOLOR = SystemColors.Control;
+		public static readonly Color DGV_SELECT_BACKCOLOR = SystemColors.Highlight;
+		public static readonly Color DGV_SELECT_FORECOLOR = SystemColors.HighlightText;
+		/* DataGridViewのDoubleBuffered */
+		public static readonly PropertyInfo DGV_PROP_INFO = typeof(DataGridView).GetProperty("DoubleBuffered", BindingFlags.Instance | BindingFlags.NonPublic);
+
+		private static Font m_DgvFont = new Font(FontFamily.GenericMonospace, 9);
+		private static Font m_DgvBoldFont;
+
+		public static Font DGV_FONT
+		{
+			get { return m_DgvFont; }
+			set { m_DgvFont = value; m_DgvBoldFont = null; }
+		}
+
+		/* DGV_FONTの太字(太字の無いフォントはそのまま) */
+		public static Font DGV_BOLD_FONT
+		{
+			get
+			{
+				if (m_DgvBoldFont == null)
+				{
+					m_DgvBoldFont = m_DgvFont.FontFamily.IsStyleAvailable(FontStyle.Bold) ? new Font(m_DgvFont, FontStyle.Bold) : m_DgvFont;
+				}
+				return m_DgvBoldFont;
+			}
+		}
+		#endregion
+
 		#region 状態
 		public static Status PROJFS = Status.Non;
 		public static bool fDevExist;				/* ViCSiMが見つかった */
