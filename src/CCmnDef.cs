@@ -97,6 +97,12 @@ namespace ViCSiM
 		public static readonly string[] ST_CS_TYPE = { "C", "E", "*" };
 		public static readonly string[] LIN_STATUS = { "OK", "Parity error", "Break error", "Sync error", "Header error",
 														"No response", "Response timeout", "Framing error", "Checksum error" };
+		/* 送信フレームのショートカットキー(0は無し) */
+		public static readonly string[] KEYS_STR = { "None", "A", "B", "C", "D", "E", "F", "G", "H", "I", "J", "K", "L", "M",
+													"N", "O", "P", "Q", "R", "S", "T", "U", "V", "W", "X", "Y", "Z" };
+		public static readonly Keys[] KEYS_LIST = { Keys.None, Keys.A, Keys.B, Keys.C, Keys.D, Keys.E, Keys.F, Keys.G, Keys.H, Keys.I,
+													Keys.J, Keys.K, Keys.L, Keys.M, Keys.N, Keys.O, Keys.P, Keys.Q, Keys.R, Keys.S,
+													Keys.T, Keys.U, Keys.V, Keys.W, Keys.X, Keys.Y, Keys.Z };
 		/* LOG_FILE_TYPEごとの区切り文字 */
 		public static readonly string[] LOG_SEP = { "\t", ",", " " };
 		#endregion
@@ -137,6 +143,7 @@ namespace ViCSiM
 		#region 状態
 		public static Status PROJFS = Status.Non;
 		public static bool fDevExist;				/* ViCSiMが見つかった */
+		public static bool[] ShortcutKeys = new bool[27];	/* true = キー未使用 */
 		#endregion
 
 		/// <summary>

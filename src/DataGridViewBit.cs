@@ -84,6 +84,22 @@ namespace ViCSiM
 			}
 		}
 
+		protected override void OnCellPainting(DataGridViewCellPaintingEventArgs e)
+		{
+			base.OnCellPainting(e);
+			if (e.Handled || e.RowIndex < 0 || e.ColumnIndex < 0)
+			{
+				return;
+			}
+			// the bit is drawn centred in its small cell
+			e.Paint(e.ClipBounds, e.PaintParts & ~DataGridViewPaintParts.ContentForeground);
+			bool selected = (e.State & DataGridViewElementStates.Selected) != 0;
+			TextRenderer.DrawText(e.Graphics, Convert.ToString(e.FormattedValue), e.CellStyle.Font, e.CellBounds,
+				selected ? e.CellStyle.SelectionForeColor : e.CellStyle.ForeColor,
+				TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter | TextFormatFlags.NoPadding);
+			e.Handled = true;
+		}
+
 		protected override void OnCellBeginEdit(DataGridViewCellCancelEventArgs e)
 		{
 			// the cells past the ID length are never edited
@@ -92,6 +108,9 @@ namespace ViCSiM
 				e.Cancel = true;
 				return;
 			}
+			// a bit is edited as text (Mono parses the edit into the type of the old value)
+			DataGridViewCell cell = this[e.ColumnIndex, e.RowIndex];
+			cell.Value = Convert.ToString(cell.Value);
 			base.OnCellBeginEdit(e);
 		}
 

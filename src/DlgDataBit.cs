@@ -25,6 +25,8 @@ namespace ViCSiM
         private int[] m_DataMask = new int[DGV_ROW_COUNT];
         private bool m_DontCare;
         private byte[] m_Bit = new byte[BIT_NUM];
+        private byte[] m_OrgData;
+        private int[] m_OrgMask;
 
         //--------------------
         // コンストラクタ
@@ -32,10 +34,12 @@ namespace ViCSiM
         public DlgDataBit(byte[] Data,int[] Mask, bool DontCare)
         {
             InitializeComponent();
-            // The caller's arrays are kept, not copied, so every cell edit writes straight into
-            // them. Both need at least eight entries.
-            m_ByteData = Data;
-            m_DataMask = Mask;
+            // Edits go to copies of the caller's arrays, which OK writes back. Both need at
+            // least eight entries.
+            m_OrgData = Data;
+            m_OrgMask = Mask;
+            m_ByteData = (byte[])Data.Clone();
+            m_DataMask = (int[])Mask.Clone();
             m_DontCare = DontCare;
 
             this.Text = CMultiLang.GetCultureString("TITLE_DLG_DATABIT");
@@ -75,6 +79,8 @@ namespace ViCSiM
         private void buttonOk_Click(object sender, EventArgs e)
         {
             buttonOk.Focus();
+            Array.Copy(m_ByteData, m_OrgData, DGV_ROW_COUNT);
+            Array.Copy(m_DataMask, m_OrgMask, DGV_ROW_COUNT);
         }
 
         private void dataGridViewBit_CellEndEdit(object sender, DataGridViewCellEventArgs e)

@@ -184,6 +184,10 @@ namespace ViCSiM {
                     dataGridView[Bit, Row].Value = m_Bit[i];
                 }
             }
+            // Columns 0-2 of row 0 would be bits 31-29, which no ID has.
+            for (int c = 0; c < 3; c++) {
+                dataGridView[c, 0].ReadOnly = true;
+            }
         }
 
         /*-------------------------------------------------------------------------
