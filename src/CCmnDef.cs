@@ -144,6 +144,8 @@ namespace ViCSiM
 		public static Status PROJFS = Status.Non;
 		public static bool fDevExist;				/* ViCSiMが見つかった */
 		public static bool[] ShortcutKeys = new bool[27];	/* true = キー未使用 */
+		public static uint ErrorNo = 240;			/* 開始処理中のエラー(240は正常) */
+		public static bool fError;					/* trueの間はエラーを表示せずErrorNoに残す */
 		#endregion
 
 		/// <summary>
@@ -268,6 +270,78 @@ namespace ViCSiM
 		public static void CloseAllStartBtn()
 		{
 			Broadcast(WM_DISABLE);
+		}
+		#endregion
+
+		#region フォント
+		private static System.Drawing.Text.PrivateFontCollection m_FontCollection = new System.Drawing.Text.PrivateFontCollection();
+
+		/// <summary>
+		/// Loads a font embedded in this assembly; falls back to a monospace font of the system.
+		/// </summary>
+		public static Font GetEmbeddedFont(string name, float size)
+		{
+			try
+			{
+				using (Stream stream = Assembly.GetExecutingAssembly().GetManifestResourceStream(name))
+				{
+					byte[] data = new byte[stream.Length];
+					stream.Read(data, 0, data.Length);
+					// the collection keeps the memory, so it is never freed
+					IntPtr mem = System.Runtime.InteropServices.Marshal.AllocCoTaskMem(data.Length);
+					System.Runtime.InteropServices.Marshal.Copy(data, 0, mem, data.Length);
+					m_FontCollection.AddMemoryFont(mem, data.Length);
+				}
+				return new Font(m_FontCollection.Families[m_FontCollection.Families.Length - 1], size);
+			}
+			catch (Exception)
+			{
+				return new Font(FontFamily.GenericMonospace, size);
+			}
+		}
+		#endregion
+
+		#region メッセージボックス
+		public static DialogResult DispMessage(string text, MessageBoxButtons buttons, MessageBoxIcon icon, IWin32Window owner)
+		{
+			return MessageBox.Show(owner, text, CMultiLang.GetCultureString("TITLE_APP"), buttons, icon);
+		}
+
+		/// <summary>
+		/// Shows the text of an error code. While fError is set the first error is only kept in
+		/// ErrorNo, for the caller to show once its sequence ends.
+		/// </summary>
+		public static DialogResult DispErrorMessage(uint errNo, MessageBoxButtons buttons, IWin32Window owner)
+		{
+			if (fError)
+			{
+				if (ErrorNo == CBULIB_APL.CM_LIB_RSP_NOMAL)
+				{
+					ErrorNo = errNo;
+				}
+				return DialogResult.None;
+			}
+			string text = CMultiLang.GetCultureString(GetResStr(errNo)) + Environment.NewLine + "(" + errNo.ToString() + ")";
+			return MessageBox.Show(owner, text, CMultiLang.GetCultureString("TITLE_APP"), buttons, MessageBoxIcon.Error);
+		}
+
+		/* エラーコードのリソースキー */
+		public static string GetResStr(uint errNo)
+		{
+			string key = "ERR_CODE_" + errNo.ToString();
+			return (CMultiLang.GetCultureString(key) != null) ? key : "ERR_CODE_UNKNOWN";
+		}
+		#endregion
+
+		#region プロジェクトの状態
+		public static void UpdatePROJFS()
+		{
+			PROJFS = Status.Updated;
+		}
+
+		public static void ResetPROJFS()
+		{
+			PROJFS = Status.Normal;
 		}
 		#endregion
 

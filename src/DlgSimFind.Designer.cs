@@ -317,6 +317,7 @@ namespace ViCSiM
             resources.ApplyResources(this, "$this");
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.Controls.Add(this.flowLayoutPanelAll);
+            this.ContextMenuStrip = this.contextMenuStripform;
             this.KeyPreview = true;
             this.Name = "DlgSimFind";
             this.ShowIcon = false;

@@ -6,9 +6,6 @@ namespace ViCSiM
     using System.Drawing;
     using System.Text;
     using System.Windows.Forms;
-    using NationalInstruments.UI;
-    using NationalInstruments.UI.WindowsForms;
-    using UIToolbox;
 
 public partial class DlgSimReplace : System.Windows.Forms.Form
 {

@@ -5,7 +5,6 @@ namespace ViCSiM
     using System.ComponentModel;
     using System.Drawing;
     using System.Windows.Forms;
-    using UIToolbox;
 
     public partial class DlgSimReplace : Form
     {

@@ -1,7 +1,9 @@
+using System.Windows.Forms;
+
 namespace ViCSiM
 {
-	// Until FormMain.cs is in the build: the one FormMain member that the device layer uses.
-	public partial class FormMain
+	// Until FormMain.cs is in the build: the FormMain members that the compiled files use.
+	public partial class FormMain : Form
 	{
 		public static CUsbCtrl m_UsbCtrl;
 	}
