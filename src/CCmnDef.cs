@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Collections.Generic;
 using System.Drawing;
 using System.Globalization;
 using System.IO;
@@ -103,6 +104,11 @@ namespace ViCSiM
 		public static readonly Keys[] KEYS_LIST = { Keys.None, Keys.A, Keys.B, Keys.C, Keys.D, Keys.E, Keys.F, Keys.G, Keys.H, Keys.I,
 													Keys.J, Keys.K, Keys.L, Keys.M, Keys.N, Keys.O, Keys.P, Keys.Q, Keys.R, Keys.S,
 													Keys.T, Keys.U, Keys.V, Keys.W, Keys.X, Keys.Y, Keys.Z };
+		/* ログ表示の列(ColLogの順) */
+		public const int LOG_COL_LEN = 11;
+		public static readonly string[] LOG_COL_NAME = { "colTime", "colInterval", "colCh", "colDir", "colType", "colId", "colDlc", "colData", "colCs", "colStatus", "colAlarm" };
+		public static readonly string[] LOG_COL_TEXT = { "Time", "Interval", "Ch", "Dir", "Type", "ID", "DLC", "Data", "CS", "Status", "Alarm" };
+		public static readonly int[] LOG_COL_WIDTH = { 115, 100, 42, 30, 58, 72, 38, 220, 80, 110, 100 };
 		/* LOG_FILE_TYPEごとの区切り文字 */
 		public static readonly string[] LOG_SEP = { "\t", ",", " " };
 		#endregion
@@ -141,7 +147,14 @@ namespace ViCSiM
 		#endregion
 
 		#region 状態
+		public static Form MainForm;
+		public static byte SelectMode;				/* 0:未選択 1:シミュレータ 2:モニタ */
 		public static Status PROJFS = Status.Non;
+		public static bool SimRunning;
+		public static bool LogRunning;
+		public static bool ResRunning;
+		public static bool SendRunning;
+		public static bool fRedo;
 		public static bool fDevExist;				/* ViCSiMが見つかった */
 		public static bool[] ShortcutKeys = new bool[27];	/* true = キー未使用 */
 		public static uint ErrorNo = 240;			/* 開始処理中のエラー(240は正常) */
@@ -270,6 +283,180 @@ namespace ViCSiM
 		public static void CloseAllStartBtn()
 		{
 			Broadcast(WM_DISABLE);
+		}
+
+		/* 貼り付けできることを全フォームへ知らせる */
+		public static void SetPasteEnable()
+		{
+			Broadcast(WM_COPY_ENABLE);
+		}
+
+		/* FormMainへのメッセージ(FormMainの定義と同じ値) */
+		private const int WM_MENU_ENABLE = 1136;
+		private const int WM_CYCLIC_STARTED = 1174;
+		private const int WM_CYCLIC_SEND_STARTED = 1175;
+		private const int WM_CYCLIC_STOPPED = 1177;
+		private const int WM_CYCLIC_SEND_STOPPED = 1178;
+		private const int WM_EVENT_RECEIVED = 1180;
+		private const int WM_SIM_CLOSE = 1184;
+		private const int WM_FRAME_CLOSE = 1185;
+		private const int WM_FRAME_VIEWSHOW = 1187;
+
+		private static void SendMain(int msg)
+		{
+			Dispatch(MainForm, msg, IntPtr.Zero);
+		}
+
+		public static void SetMenuEnable() { SendMain(WM_MENU_ENABLE); }
+		public static void StartedSim() { SendMain(WM_CYCLIC_STARTED); }
+		public static void StopedSim() { SendMain(WM_CYCLIC_STOPPED); }
+		public static void StartedFrame() { SendMain(WM_CYCLIC_SEND_STARTED); }
+		public static void StopedFrame() { SendMain(WM_CYCLIC_SEND_STOPPED); }
+		public static void ClosedSim() { SendMain(WM_SIM_CLOSE); }
+		public static void ClosedFrame() { SendMain(WM_FRAME_CLOSE); }
+		/* シミュレーション画面の表示をFormMainのメニューに反映する */
+		public static void OpenedSim() { SendMain(WM_FRAME_VIEWSHOW); }
+
+		/// <summary>
+		/// Starts the monitor through the main window when sending starts, if the option says
+		/// so and the log is not running yet.
+		/// </summary>
+		public static void StartingMon(bool fDuringRun)
+		{
+			if (fDuringRun && !LogRunning)
+			{
+				SendMain(WM_EVENT_RECEIVED);
+			}
+		}
+
+		/* 編集した(プロジェクトは変更あり) */
+		public static void SetRedoEnable()
+		{
+			fRedo = true;
+			PROJFS = Status.Updated;
+			SendMain(WM_MENU_ENABLE);
+		}
+
+		public static void SetRedoDisable()
+		{
+			fRedo = false;
+			SendMain(WM_MENU_ENABLE);
+		}
+		#endregion
+
+		#region モニタのログ
+		/* FormMonが書く: 時刻順の全行と、チャネル・IDごとに1行 */
+		public static List<LOG> LogList = new List<LOG>();
+		public static List<LOG> LogFixedList = new List<LOG>();
+
+		/// <summary>
+		/// The log line shown in row `row` of the monitor grid in the given display mode.
+		/// </summary>
+		public static LOG GetLog(bool fFixed, int row)
+		{
+			List<LOG> list = fFixed ? LogFixedList : LogList;
+			return (row >= 0 && row < list.Count) ? list[row] : new LOG();
+		}
+		#endregion
+
+		#region グリッドの描画
+		public static void PrepareComboBox(ComboBox comboBox, string[] items)
+		{
+			comboBox.DropDownStyle = ComboBoxStyle.DropDownList;
+			comboBox.Items.Clear();
+			comboBox.Items.AddRange(items);
+		}
+
+		public static bool IsAutoHide(WeifenLuo.WinFormsUI.Docking.DockState state)
+		{
+			return WeifenLuo.WinFormsUI.Docking.DockHelper.IsDockStateAutoHide(state);
+		}
+
+		/* 行ヘッダに行番号(1から)を描く */
+		public static void DrawRowHeaderIndex(DataGridView dgv, DataGridViewCellPaintingEventArgs e, int row, Color foreColor, bool fMoveCancel)
+		{
+			e.PaintBackground(e.ClipBounds, true);
+			TextRenderer.DrawText(e.Graphics, (row + 1).ToString(), e.CellStyle.Font, e.CellBounds, foreColor,
+				TextFormatFlags.Right | TextFormatFlags.VerticalCenter);
+		}
+
+		/// <summary>
+		/// Draws one caption across the headers of columns firstCol..lastCol; each header cell
+		/// paints its own slice, without the lines between them.
+		/// </summary>
+		public static void DrawDataColumnHeader(DataGridView dgv, DataGridViewCellPaintingEventArgs e, int col, int firstCol, int lastCol, string text)
+		{
+			e.PaintBackground(e.ClipBounds, false);
+			Rectangle span = e.CellBounds;
+			for (int i = firstCol; i < col; i++)
+			{
+				span.X -= dgv.Columns[i].Width;
+			}
+			span.Width = 0;
+			for (int i = firstCol; i <= lastCol; i++)
+			{
+				span.Width += dgv.Columns[i].Width;
+			}
+			using (var brush = new SolidBrush(e.CellStyle.BackColor))
+			{
+				if (col < lastCol)
+				{
+					e.Graphics.FillRectangle(brush, e.CellBounds.Right - 1, e.CellBounds.Top + 2, 1, e.CellBounds.Height - 4);
+				}
+			}
+			Region clip = e.Graphics.Clip;
+			e.Graphics.SetClip(e.CellBounds);
+			TextRenderer.DrawText(e.Graphics, text, e.CellStyle.Font, span, e.CellStyle.ForeColor,
+				TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter);
+			e.Graphics.Clip = clip;
+		}
+
+		/* セル右の縦線を描く色: 選択行は選択色 */
+		private static void DrawRightLine(DataGridView dgv, DataGridViewCellPaintingEventArgs e, int row, Color color, int gapY)
+		{
+			Rectangle r = e.CellBounds;
+			using (var pen = new Pen(color))
+			{
+				if (gapY < 0)
+				{
+					e.Graphics.DrawLine(pen, r.Right - 1, r.Top, r.Right - 1, r.Bottom - 2);
+				}
+				else
+				{
+					e.Graphics.DrawLine(pen, r.Right - 1, r.Top, r.Right - 1, gapY - 1);
+					e.Graphics.DrawLine(pen, r.Right - 1, gapY + 1, r.Right - 1, r.Bottom - 2);
+				}
+			}
+		}
+
+		private static bool IsSelected(DataGridView dgv, int row)
+		{
+			return row >= 0 && row < dgv.RowCount && dgv.Rows[row].Selected;
+		}
+
+		/// <summary>
+		/// Paints the cell, then hides its right border so that the data bytes read as one field.
+		/// </summary>
+		public static void EraseDataColumnsLine(DataGridView dgv, DataGridViewCellPaintingEventArgs e, DataGridViewPaintParts parts, int row, bool f)
+		{
+			e.Paint(e.ClipBounds, parts);
+			if (row >= 0)
+			{
+				Color back = IsSelected(dgv, row) ? e.CellStyle.SelectionBackColor : e.CellStyle.BackColor;
+				DrawRightLine(dgv, e, row, back, -1);
+			}
+		}
+
+		/* 選択行の縦線を選択色で描き直す */
+		public static void SelectDataColumnsLineColorSend(DataGridView dgv, DataGridViewCellPaintingEventArgs e, DataGridViewPaintParts parts, int row, bool f)
+		{
+			DrawRightLine(dgv, e, row, e.CellStyle.SelectionBackColor, -1);
+		}
+
+		/* 2段の応答行: 中央の線は残す */
+		public static void SelectDataColumnsLineColorRes(DataGridView dgv, DataGridViewCellPaintingEventArgs e, DataGridViewPaintParts parts, int row, bool f)
+		{
+			DrawRightLine(dgv, e, row, e.CellStyle.SelectionBackColor, e.CellBounds.Top + e.CellBounds.Height / 2 - 1);
 		}
 		#endregion
 

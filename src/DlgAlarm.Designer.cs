@@ -148,6 +148,7 @@ namespace ViCSiM
             resources.ApplyResources(this, "$this");
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.Controls.Add(this.flowLayoutPanel1);
+            this.ContextMenuStrip = this.contextMenuStripform;
             this.Name = "DlgAlarm";
             this.Load += new System.EventHandler(this.DlgAlarm_Load);
             this.groupBoxAlarm.ResumeLayout(false);

@@ -812,6 +812,7 @@ namespace ViCSiM
             resources.ApplyResources(this, "$this");
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.Controls.Add(this.flowLayoutPanelAll);
+            this.ContextMenuStrip = this.contextMenuStripform;
             this.Controls.Add(this.flowLayoutPanelResultPanel);
             this.KeyPreview = true;
             this.Name = "DlgLogFind";

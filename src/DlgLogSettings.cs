@@ -5,8 +5,6 @@ using System.Drawing;
 using System.Collections;
 using System.Collections.Generic;
 using WeifenLuo.WinFormsUI.Docking;
-using NationalInstruments.UI;
-using NationalInstruments.UI.WindowsForms;
 
 namespace ViCSiM
 {
@@ -782,13 +780,13 @@ namespace ViCSiM
             dataGridView.Rows.Add(7);
             // Row
             int row = 0;
-            dataGridView[(int)CCmnDef.ColLog.Time, row].Value = string.Format("{0:F4}", TIME[row] / 1000, TIME[row] % 1000);
+            dataGridView[(int)CCmnDef.ColLog.Time, row].Value = string.Format("{0:F4}", TIME[row] / 1000.0);
             // Row 0 has no previous row, so its interval repeats its time.
             dataGridView[(int)CCmnDef.ColLog.Interval, row].Value = dataGridView[(int)CCmnDef.ColLog.Time, row].Value;
             dataGridView[(int)CCmnDef.ColLog.Ch, row].Value = "[Start]";
             row = 1;
-            dataGridView[(int)CCmnDef.ColLog.Time, row].Value = string.Format("{0:F4}", TIME[row] / 1000, TIME[row] % 1000);
-            dataGridView[(int)CCmnDef.ColLog.Interval, row].Value = string.Format("{0:F4}", TIME[row] / 1000, TIME[row] % 1000);
+            dataGridView[(int)CCmnDef.ColLog.Time, row].Value = string.Format("{0:F4}", TIME[row] / 1000.0);
+            dataGridView[(int)CCmnDef.ColLog.Interval, row].Value = string.Format("{0:F4}", TIME[row] / 1000.0);
             // Row 1 is the error sample: CH_TYPE[2], DLC 0 and no data bytes.
             dataGridView[(int)CCmnDef.ColLog.Ch, row].Value = CCmnDef.CH_TYPE[2];
             dataGridView[(int)CCmnDef.ColLog.Dir, row].Value = DIR[row];
@@ -802,8 +800,8 @@ namespace ViCSiM
             {
                 // Interval(ms)
                 var interval = TIME[row] - TIME[row - 1];
-                dataGridView[(int)CCmnDef.ColLog.Time, row].Value = string.Format("{0:F4}", TIME[row] / 1000, TIME[row] % 1000);
-                dataGridView[(int)CCmnDef.ColLog.Interval, row].Value = string.Format("{0:F4}", interval / 1000, interval % 1000);
+                dataGridView[(int)CCmnDef.ColLog.Time, row].Value = string.Format("{0:F4}", TIME[row] / 1000.0);
+                dataGridView[(int)CCmnDef.ColLog.Interval, row].Value = string.Format("{0:F4}", interval / 1000.0);
                 dataGridView[(int)CCmnDef.ColLog.Ch, row].Value = CCmnDef.CH_TYPE[0];
                 dataGridView[(int)CCmnDef.ColLog.Dir, row].Value = DIR[row];
                 dataGridView[(int)CCmnDef.ColLog.Id, row].Value = ID[row];
@@ -1338,6 +1336,11 @@ namespace ViCSiM
                 // Data
                 if (setting.fEnData)
                 {
+                    // Clear first, so a shorter alarm leaves no bytes of the previous one.
+                    for (int col = 0; col < 8; col++)
+                    {
+                        dgv[(int)ColAlarm.D0 + col, index].Value = "";
+                    }
                     // Data bytes are shown only for channels below 2 with Type 0, or for any
                     // channel from 2 up.
                     if ((2 > setting.Ch && 0 == setting.Type) ||
