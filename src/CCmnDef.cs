@@ -148,6 +148,7 @@ namespace ViCSiM
 
 		#region 状態
 		public static Form MainForm;
+		public static TaskbarNotifier NOTIFIER;
 		public static byte SelectMode;				/* 0:未選択 1:シミュレータ 2:モニタ */
 		public static Status PROJFS = Status.Non;
 		public static bool SimRunning;
@@ -365,6 +366,8 @@ namespace ViCSiM
 			comboBox.DropDownStyle = ComboBoxStyle.DropDownList;
 			comboBox.Items.Clear();
 			comboBox.Items.AddRange(items);
+			// the first item is chosen, so SelectedIndex is never -1
+			comboBox.SelectedIndex = (items.Length > 0) ? 0 : -1;
 		}
 
 		public static bool IsAutoHide(WeifenLuo.WinFormsUI.Docking.DockState state)
@@ -463,6 +466,9 @@ namespace ViCSiM
 		#region フォント
 		private static System.Drawing.Text.PrivateFontCollection m_FontCollection = new System.Drawing.Text.PrivateFontCollection();
 
+		[System.Runtime.InteropServices.DllImport("gdi32.dll")]
+		private static extern IntPtr AddFontMemResourceEx(IntPtr pbFont, uint cbFont, IntPtr pdv, ref uint pcFonts);
+
 		/// <summary>
 		/// Loads a font embedded in this assembly; falls back to a monospace font of the system.
 		/// </summary>
@@ -478,6 +484,15 @@ namespace ViCSiM
 					IntPtr mem = System.Runtime.InteropServices.Marshal.AllocCoTaskMem(data.Length);
 					System.Runtime.InteropServices.Marshal.Copy(data, 0, mem, data.Length);
 					m_FontCollection.AddMemoryFont(mem, data.Length);
+					try
+					{
+						// GDI text drawing (TextRenderer) sees only fonts added there too
+						uint count = 0;
+						AddFontMemResourceEx(mem, (uint)data.Length, IntPtr.Zero, ref count);
+					}
+					catch (Exception)
+					{
+					}
 				}
 				return new Font(m_FontCollection.Families[m_FontCollection.Families.Length - 1], size);
 			}
