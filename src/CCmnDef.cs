@@ -180,6 +180,15 @@ namespace ViCSiM
 			public string LinStatus = string.Empty;
 		}
 
+		/* メッセージで渡すエラー文字列(lParam) */
+		[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Sequential, CharSet = System.Runtime.InteropServices.CharSet.Unicode)]
+		public struct ERROR_MSG
+		{
+			public IntPtr dwData;
+			public int cbData;
+			public string lpData;
+		}
+
 		/// <summary>
 		/// Reads one line of a text, CSV or (converted) ASC log. Returns false for headers and
 		/// lines that are not log lines.
@@ -252,6 +261,11 @@ namespace ViCSiM
 		public static int SendMsg(int hWnd, int msg)
 		{
 			return Dispatch(Control.FromHandle((IntPtr)hWnd), msg, IntPtr.Zero);
+		}
+
+		public static int SendMsg(int hWnd, int msg, IntPtr lParam)
+		{
+			return Dispatch(Control.FromHandle((IntPtr)hWnd), msg, lParam);
 		}
 
 		private static int Dispatch(Control ctrl, int msg, IntPtr lParam)
@@ -494,7 +508,10 @@ namespace ViCSiM
 					{
 					}
 				}
-				return new Font(m_FontCollection.Families[m_FontCollection.Families.Length - 1], size);
+				Font font = new Font(m_FontCollection.Families[m_FontCollection.Families.Length - 1], size);
+				// measuring fails where private fonts cannot be used (libgdiplus)
+				font.GetHeight();
+				return font;
 			}
 			catch (Exception)
 			{

@@ -85,10 +85,6 @@ namespace ViCSiM
 			this.dockPanel1 = new WeifenLuo.WinFormsUI.Docking.DockPanel();
 			this.openFileDialog1 = new System.Windows.Forms.OpenFileDialog();
 			this.saveFileDialog1 = new System.Windows.Forms.SaveFileDialog();
-			this.dummyElementHost1 = new System.Windows.Forms.Integration.ElementHost();
-			this.dummyPkgViewControl = new PkgViewControl();
-			this.dummyElementHost2 = new System.Windows.Forms.Integration.ElementHost();
-			this.dummyCondViewControl = new CondViewControl();
 			this.menuStrip1.SuspendLayout();
 			this.toolStrip1.SuspendLayout();
 			this.statusStrip1.SuspendLayout();
@@ -449,7 +445,7 @@ namespace ViCSiM
 			dockPaneStripToolWindowGradient1.InactiveTabGradient = tabGradient7;
 			dockPaneStripSkin1.ToolWindowGradient = dockPaneStripToolWindowGradient1;
 			dockPanelSkin1.DockPaneStripSkin = dockPaneStripSkin1;
-			this.dockPanel1.Skin = dockPanelSkin1;
+			this.dockPanel1.Theme = new WeifenLuo.WinFormsUI.Docking.VS2005Theme(dockPanelSkin1);
 			// 
 			// openFileDialog1
 			// 
@@ -460,24 +456,10 @@ namespace ViCSiM
 			// 
 			resources.ApplyResources(this.saveFileDialog1, "saveFileDialog1");
 			// 
-			// dummyElementHost1
-			// 
-			resources.ApplyResources(this.dummyElementHost1, "dummyElementHost1");
-			this.dummyElementHost1.Name = "dummyElementHost1";
-			this.dummyElementHost1.Child = this.dummyPkgViewControl;
-			// 
-			// dummyElementHost2
-			// 
-			resources.ApplyResources(this.dummyElementHost2, "dummyElementHost2");
-			this.dummyElementHost2.Name = "dummyElementHost2";
-			this.dummyElementHost2.Child = this.dummyCondViewControl;
-			// 
 			// FormMain
 			// 
 			resources.ApplyResources(this, "$this");
 			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-			this.Controls.Add(this.dummyElementHost2);
-			this.Controls.Add(this.dummyElementHost1);
 			this.Controls.Add(this.dockPanel1);
 			this.Controls.Add(this.statusStrip1);
 			this.Controls.Add(this.toolStrip1);
@@ -543,10 +525,6 @@ namespace ViCSiM
 		private System.Windows.Forms.ToolStripMenuItem newToolStripMenuItem;
 		private System.Windows.Forms.ToolStripButton redoToolStripButton;
 		private System.Windows.Forms.ToolStripSeparator toolStripSeparator4;
-		private System.Windows.Forms.Integration.ElementHost dummyElementHost1;
-		private PkgViewControl dummyPkgViewControl;
-		private System.Windows.Forms.Integration.ElementHost dummyElementHost2;
-		private CondViewControl dummyCondViewControl;
 		private System.Windows.Forms.ToolStripMenuItem triggerSettingToolStripMenuItem;
 		private System.Windows.Forms.ToolStripButton runTrgToolStripButton;
 		private System.Windows.Forms.ToolStripButton stopTrgToolStripButton;

@@ -144,8 +144,6 @@ namespace ViCSiM
 				MessageBox.Show(this, mess, CMultiLang.GetCultureString("TITLE_APP"), MessageBoxButtons.OK, MessageBoxIcon.Error);
 			}
 
-			this.dummyElementHost1.Visible = false;
-			this.dummyElementHost2.Visible = false;
 			// ウインドウサイズ
 			try
 			{
@@ -273,7 +271,7 @@ namespace ViCSiM
 				}
 			}
 
-			for (int i = 0; i < 27; i++)
+			for (int i = 0; i < m_FrameData.SendFrame.Length; i++)
 			{
 				// フレーム送信用のﾎｯﾄｷｰを使用不可に設定する
 				CCmnDef.ShortcutKeys[m_FrameData.SendFrame[i].Keys] = false;
@@ -369,6 +367,10 @@ namespace ViCSiM
 							{
 								e.Cancel = true;
 							}
+						}
+						if (e.Cancel)
+						{
+							return;
 						}
 					}
 				}

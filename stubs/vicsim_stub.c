@@ -649,7 +649,18 @@ static void command(const uint8_t *c, int n)
 	set_reply(id, res, res ? NULL : data, res ? 0 : len);
 }
 
-static int do_init(int hwnd, int base) { (void)hwnd; (void)base; return 1; }
+/* the driver starts a new session: the device forgets what it was given */
+static int do_init(int hwnd, int base)
+{
+	(void)hwnd;
+	(void)base;
+	dev_mode = res_on = npending = nsim = nbus = bus_next = 0;
+	log_head = log_count = log_lost = logging = 0;
+	sim_state = SIM_STOP;
+	memset(res, 0, sizeof res);
+	memset(snd, 0, sizeof snd);
+	return 1;
+}
 
 static int do_create(unsigned short *dev)
 {

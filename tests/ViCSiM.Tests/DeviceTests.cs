@@ -20,9 +20,10 @@ namespace ViCSiM.Tests
 			{
 				TestEnv.FixAppBase();
 				Usb = new CUsbCtrl();
-				FormMain.m_UsbCtrl = Usb;
-				Assert.Equal(0u, Usb.OpenDevice(0));
 			}
+			// the program's tests close the device when their main window closes
+			FormMain.m_UsbCtrl = Usb;
+			Assert.Equal(0u, Usb.OpenDevice(0));
 			int chk = 0;
 			byte st = 0;
 			Usb.SendLogSimCtrlCommand(0, 0);
