@@ -37,7 +37,7 @@ namespace ViCSiM.Tests
 			{
 				string file = Path.Combine(dir, name);
 				project.SaveEnvSetting(file);
-				File.WriteAllText(Path.Combine(dir, "VicsimiiProject.ini"), "[Sim]\nSimPrf=" + (name.EndsWith("spj2") ? name : "default.spj2")
+				File.WriteAllText(Path.Combine(dir, "VicsimiiProject.ini"), "[Sim]\nSimPrf=" + (name.Contains(".spj") ? name : "default.spj2")
 					+ "\n[Mon]\nMonPrf=" + (name.EndsWith("mpj2") ? name : "default.mpj2") + "\n");
 			}
 			return config;
