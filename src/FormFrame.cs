@@ -2065,8 +2065,9 @@ namespace ViCSiM {
                 if (!LoadFrameData(m_OpenSendFile, false))
                 {
                     ClearFrameData(false);
+                    m_FrameData.SendFrame = m_SendFrame;
                     m_ParentForm.Cursor = Cursors.Default;
-                    // A failed send load leaves an empty table and skips the shared-data update.
+                    // A failed send load leaves an empty table, shared with the project.
                     return;
                 }
                 m_FrameData.SendFrame = m_SendFrame;
@@ -2861,8 +2862,8 @@ namespace ViCSiM {
                     for (int i = 0; i < CCmnDef.SEND_FRAME_MAX; i++) {
                         SetDgvSendData(i);
                     }
-                    // The send load moves the current cell of the response grid.
-                    dataGridViewRes.CurrentCell = dataGridViewRes[(int)ColRes.Enable, 0];
+                    // The send grid's current cell is reset to the first row after loading.
+                    dataGridViewSend.CurrentCell = dataGridViewSend[(int)ColSend.Check, 0];
                     if (m_UsbCtrl.fIsCom) {
                         for (int i = 0; i < CCmnDef.SEND_FRAME_MAX; i++) {
                             SetSendFrame(i, false);
@@ -3042,6 +3043,7 @@ namespace ViCSiM {
             //
             dgv[(int)ColRes.Enable, index].Value = frame.fEnRes;
             // Only CAN rows show a wait.
+            dgv[(int)ColRes.Wait, index].Value = "";
             if (frame.RxFrame.Ch < (int)CCmnDef.MODE_CH.GW)
             {
                 dgv[(int)ColRes.Wait, index].Value = frame.TxWait;
