@@ -1378,13 +1378,13 @@ namespace ViCSiM
                             sb.Append(CCmnDef.LOG_SEP[fileType]);
                             sb.Append(tmpSimData.Dlc);
                             sb.Append(CCmnDef.LOG_SEP[fileType]);
-                            // The checksum adds the data bytes with byte wraparound, adds the
-                            // table entry for the extended type only, then inverts all bits. For
-                            // example, data 01 02 without the table entry sums to 03 and is
-                            // written as FC.
+                            // The checksum adds the data bytes with carry (a sum past FF wraps
+                            // around and adds 1), adds the table entry for the extended type
+                            // only, then inverts all bits. For example, data 01 02 sums to 03
+                            // and is written as FC; data FF 01 sums to 01 and is written as FE.
                             for (byte j = 0; j < tmpSimData.Dlc; j++)
                             {
-                                checksum += tmpSimData.Data[j];
+                                checksum = (byte)(checksum + tmpSimData.Data[j] > 0xFF ? checksum + tmpSimData.Data[j] - 0xFF : checksum + tmpSimData.Data[j]);
                                 sb.Append(tmpSimData.Data[j].ToString("X2"));
                                 sb.Append(CCmnDef.LOG_SEP[fileType]);
                             }
@@ -1396,7 +1396,7 @@ namespace ViCSiM
                                 sb.Append(CCmnDef.LOG_SEP[fileType]);
                                 if (tmpSimData.CsType == (byte)CCmnDef.CHECKSUM_NO.Extended)
                                 {
-                                    checksum += sts[tmpSimData.Id[LogType]];
+                                    checksum = (byte)(checksum + sts[tmpSimData.Id[LogType]] > 0xFF ? checksum + sts[tmpSimData.Id[LogType]] - 0xFF : checksum + sts[tmpSimData.Id[LogType]]);
                                 }
                                 checksum = (byte)~checksum;
                                 sb.Append(checksum.ToString("X2"));
@@ -1868,13 +1868,12 @@ namespace ViCSiM
                     index = (int)indexList[i];
 
                     m_simDataList.RemoveAt(index);
+                    // Each removed row moves the loop points after it up by one and clears a
+                    // point on it; going highest first keeps the lower indexes valid.
+                    MoveLoopPoints(index, -1);
                 }
 
                 UpdateDgv();
-
-                // The last entry of the descending list is the lowest deleted row, which
-                // MoveLoopPoints takes as row_top with a negative count.
-                MoveLoopPoints((int)indexList[indexList.Count - 1], -indexList.Count);
 
                 if (dgv.RowCount == 0)
                 {
@@ -2654,6 +2653,8 @@ namespace ViCSiM
 
                 m_SimLoopPoint.Start = data.SimLoopPoint.Start;
                 m_SimLoopPoint.End = data.SimLoopPoint.End;
+                m_SimLoopCount.fLoopCount = m_LogSim.fLoopCount = data.SimLoopCount.fLoopCount;
+                m_SimLoopCount.LoopCount = m_LogSim.LoopCount = data.SimLoopCount.LoopCount;
             }
             catch (Exception)
             {

@@ -487,7 +487,7 @@ static uint8_t cmd_send_ctrl(const uint8_t *c, int n)
 static uint8_t cmd_sim_data(const uint8_t *c, int n, int all)
 {
 	int count, pos;
-	if (sim_state != SIM_STOP && all) return 2;
+	if ((sim_state == SIM_RUN || sim_state == SIM_STEP) && all) return 2;	/* not while playing */
 	if (all) {
 		if (n < 8) return 1;
 		count = (int)be(c + 5, 3);

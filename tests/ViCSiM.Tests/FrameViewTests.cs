@@ -66,7 +66,7 @@ namespace ViCSiM.Tests
 		}
 
 		/* 操作してから送られたフレーム(Txの行) */
-		static string[] Sent(Action act, int ms = 150)
+		internal static string[] Sent(Action act, int ms = 150)
 		{
 			int before = CCmnDef.LogList.Count;
 			act();
@@ -103,7 +103,7 @@ namespace ViCSiM.Tests
 			Invoke(frame, res ? "dataGridViewRes_CellMouseUp" : "dataGridViewSend_CellMouseUp", Grid(frame, res), args);
 		}
 
-		static object Invoke(object obj, string method, params object[] args)
+		internal static object Invoke(object obj, string method, params object[] args)
 		{
 			return obj.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(obj, args);
 		}

@@ -33,7 +33,7 @@ namespace ViCSiM.Tests
 			return file;
 		}
 
-		static void Check(DataGridView dgv, string ch, string id, string dir)
+		internal static void Check(DataGridView dgv, string ch, string id, string dir)
 		{
 			foreach (DataGridViewRow row in dgv.Rows)
 			{
