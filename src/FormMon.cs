@@ -431,7 +431,7 @@ namespace ViCSiM
 		/// <summary>
 		/// Saves every line of the log as text, CSV or Vector ASC.
 		/// </summary>
-		public void SaveLog(string file, int fileType)
+		private void SaveLog(string file, int fileType)
 		{
 			try
 			{
