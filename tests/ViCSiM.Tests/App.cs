@@ -114,6 +114,11 @@ namespace ViCSiM.Tests
 					return false;
 				}
 				((ComboBox)typeof(FileDialog).GetField("fileTypeComboBox", ANY).GetValue(dialog)).SelectedIndex = filterIndex - 1;
+				// into the file's folder first: Mono's dialog refuses a file while the folder it
+				// shows (the last one it remembers in ~/.mono) no longer exists
+				object view = typeof(FileDialog).GetField("mwfFileView", ANY).GetValue(dialog);
+				view.GetType().GetMethod("ChangeDirectory", new[] { typeof(object), typeof(string), typeof(string) })
+					.Invoke(view, new[] { null, Path.GetDirectoryName(file), typeof(FileDialog).GetProperty("CustomFilter", ANY).GetValue(dialog) });
 				((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", ANY).GetValue(dialog)).Text = file;
 				((Button)typeof(FileDialog).GetField("openSaveButton", ANY).GetValue(dialog)).PerformClick();
 				return true;
