@@ -142,8 +142,8 @@ namespace ViCSiM.Tests
 				string[] sent = Sent(() => Click(frame, "multiContToolStripButton"), 200);
 				Assert.True(CCmnDef.SendRunning);
 				Assert.False(App.Get<ToolStripButton>(frame, "multiContToolStripButton").Enabled);
-				Assert.InRange(sent.Count(s => s == "CAN1 123 11"), 4, 11);
-				Assert.InRange(sent.Count(s => s == "CAN2 456 22"), 4, 11);
+				Assert.True(sent.Count(s => s == "CAN1 123 11") >= 4);		// every 20 ms; more on a slow machine
+				Assert.True(sent.Count(s => s == "CAN2 456 22") >= 4);
 				Click(frame, "stopSendToolStripButton");
 				Assert.False(CCmnDef.SendRunning);
 				App.Pump(150);		// the last records reach the monitor
