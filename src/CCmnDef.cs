@@ -357,6 +357,23 @@ namespace ViCSiM
 			fRedo = false;
 			SendMain(WM_MENU_ENABLE);
 		}
+
+		/// <summary>
+		/// Rebuilds ShortcutKeys from the send table that is now in use: every key unused, then
+		/// the key of each row marked, so only these keys fire and DlgSendFrame offers the rest.
+		/// </summary>
+		public static void SetShortcutKeys(CFrameData.SEND_FRAME[] sendFrame)
+		{
+			for (int i = 0; i < ShortcutKeys.Length; i++)
+			{
+				ShortcutKeys[i] = true;
+			}
+			for (int i = 0; i < sendFrame.Length; i++)
+			{
+				// フレーム送信用のﾎｯﾄｷｰを使用不可に設定する
+				ShortcutKeys[sendFrame[i].Keys] = false;
+			}
+		}
 		#endregion
 
 		#region モニタのログ

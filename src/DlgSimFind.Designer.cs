@@ -168,6 +168,7 @@ namespace ViCSiM
             // 
             resources.ApplyResources(this.textBoxWait, "textBoxWait");
             this.textBoxWait.Name = "textBoxWait";
+            this.textBoxWait.Leave += new System.EventHandler(this.textBoxWait_Leave);
             // 
             // textBoxRes
             // 

@@ -968,6 +968,7 @@ namespace ViCSiM {
                 //
                 SetSendFrame(idx, false);
             }
+            CCmnDef.SetShortcutKeys(m_FrameData.SendFrame);
             ReflectedSendStartButton();
             //
             CCmnDef.SetRedoEnable();
@@ -2066,11 +2067,13 @@ namespace ViCSiM {
                 {
                     ClearFrameData(false);
                     m_FrameData.SendFrame = m_SendFrame;
+                    CCmnDef.SetShortcutKeys(m_SendFrame);
                     m_ParentForm.Cursor = Cursors.Default;
                     // A failed send load leaves an empty table, shared with the project.
                     return;
                 }
                 m_FrameData.SendFrame = m_SendFrame;
+                CCmnDef.SetShortcutKeys(m_SendFrame);
                 // Save is enabled after any successful load.
                 saveSendToolStripButton.Enabled = true;
                 ReflectedSendStartButton();
@@ -2172,6 +2175,7 @@ namespace ViCSiM {
                     // The send array was replaced, so the shared frame data is pointed at it
                     // again.
                     m_FrameData.SendFrame = m_SendFrame;
+                    CCmnDef.SetShortcutKeys(m_SendFrame);
                     // Save is enabled after an import, even one that found nothing.
                     saveSendToolStripButton.Enabled = true;
                     ReflectedSendStartButton();

@@ -202,12 +202,6 @@ namespace ViCSiM
 			m_FormFrame = null;
 			m_FormMon = null;
 
-			// ショートカットキーを初期化する
-			for (int i = 0; i < 27; i++)
-			{
-				CCmnDef.ShortcutKeys[i] = true;
-			}
-
 			// 形態が確定した時点でキャプションを設定する
 			SetCaption();
 			// フォームの配置
@@ -269,12 +263,6 @@ namespace ViCSiM
 					Application.Exit();
 					return;
 				}
-			}
-
-			for (int i = 0; i < m_FrameData.SendFrame.Length; i++)
-			{
-				// フレーム送信用のﾎｯﾄｷｰを使用不可に設定する
-				CCmnDef.ShortcutKeys[m_FrameData.SendFrame[i].Keys] = false;
 			}
 
 			// DockPanel
@@ -425,13 +413,13 @@ namespace ViCSiM
 			{
 				MyLIB.IniFileReader iniReader = new MyLIB.IniFileReader(m_AppDataPath + DEFAULT_INI_FILE_NAME);
 				string simPrf = iniReader.ReadString("Sim", "SimPrf", "default.spj2");
-				// A value containing a backslash is used as a full path. A bare name is resolved
-				// in the app data folder, so "default.spj2" becomes m_AppDataPath +
-				// "\default.spj2".
-				if (simPrf.Contains(@"\")) simProjecFile = simPrf;
+				// A value containing a backslash, or a rooted one, is used as a full path. A bare
+				// name is resolved in the app data folder, so "default.spj2" becomes
+				// m_AppDataPath + "\default.spj2".
+				if (simPrf.Contains(@"\") || Path.IsPathRooted(simPrf)) simProjecFile = simPrf;
 				else simProjecFile = m_AppDataPath + @"\" + simPrf;
 				string monPrf = iniReader.ReadString("Mon", "MonPrf", "default.mpj2");
-				if (monPrf.Contains(@"\")) monProjecFile = monPrf;
+				if (monPrf.Contains(@"\") || Path.IsPathRooted(monPrf)) monProjecFile = monPrf;
 				else monProjecFile = m_AppDataPath + @"\" + monPrf;
 			}
 			catch
@@ -577,6 +565,8 @@ namespace ViCSiM
 				// uses 1 and 2. saveToolStripButton_Click relies on Mode 0 meaning simulator.
 				m_UsbCtrl.Mode = 0;
 				CopyRedoDatas();
+				// ショートカットキーを初期化する
+				CCmnDef.SetShortcutKeys(m_FrameData.SendFrame);
 				m_FormSim = new FormSim(this, m_UsbCtrl, m_LogSim, m_SimData, m_SimLoopPoint, m_SimLoopCount, m_EnvSettings);
 				m_FormFrame = new FormFrame(this, m_UsbCtrl, m_FrameData, m_EnvSettings);
 				m_FormMon = new FormMon(this, m_UsbCtrl, m_LogSettings, m_EnvSettings, this.toolStripStatusLabelLogNum);

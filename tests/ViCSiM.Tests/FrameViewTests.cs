@@ -163,6 +163,26 @@ namespace ViCSiM.Tests
 		}
 
 		[Fact]
+		public void HotKeyOfASendTableOpenedWhileRunningSendsItsRow()
+		{
+			using (var app = Start())
+			{
+				// a table whose row 1 carries W; the started project's table holds Q only
+				var table = new CEnvSettings(CCmnDef.Mode.Simulation);
+				Send(table, 0, 0, 0x555, 0x66).Keys = Array.IndexOf(CCmnDef.KEYS_LIST, Keys.W);
+				string file = Path.Combine(app.Dir, "keys.xml");
+				using (var stream = File.Create(file))
+				{
+					new System.Xml.Serialization.XmlSerializer(typeof(FormFrame.SFD_XML)).Serialize(stream, new FormFrame.SFD_XML { SendFrame = table.FrameData.SendFrame });
+				}
+				app.Answer(App.Pick(App.Get<OpenFileDialog>(app.Frame, "openFileDialog1"), file));
+				Click(app.Frame, "openSendToolStripButton");
+				Assert.Equal(new[] { "CAN1 555 66" }, Sent(() => Invoke(app.Frame, "FormFrame_KeyUp", app.Frame, new KeyEventArgs(Keys.W))));
+				Assert.True(CCmnDef.ShortcutKeys[Array.IndexOf(CCmnDef.KEYS_LIST, Keys.Q)]);		// free for DlgSendFrame again
+			}
+		}
+
+		[Fact]
 		public void ResponsesAnswerOnlyWhileRunningAndOnlyFromEnabledRows()
 		{
 			using (var app = Start())

@@ -187,7 +187,8 @@ namespace ViCSiM.Tests
 			res.TxFrame.Dlc = 1;
 			res.TxFrame.Data[0] = 0x22;
 			DeviceTests.Open();
-			using (var app = new App((byte)CCmnDef.Mode.Simulation, App.NewConfig(project, "run.spj2")))
+			// the INI names the project outside the settings folder by its full path
+			using (var app = new App((byte)CCmnDef.Mode.Simulation, App.NewConfig(project, Path.Combine(Path.GetTempPath(), "vicsimrun" + Guid.NewGuid().ToString("N") + ".spj2"))))
 			{
 				app.Call("startToolStripButton_Click");
 				Assert.True(CCmnDef.LogRunning && CCmnDef.ResRunning);
@@ -228,7 +229,7 @@ namespace ViCSiM.Tests
 			File.WriteAllText(bus, "10 CAN1 7DF d 2 02 01\n20 CAN2 18DAF110x d 3 AA BB CC\n30 LIN1 21 d 1 55 !5\n");
 			Environment.SetEnvironmentVariable("VICSIM_BUS_FILE", bus);
 			DeviceTests.Open();
-			using (var app = new App((byte)CCmnDef.Mode.Monitor, App.NewConfig(project, "log.mpj2")))
+			using (var app = new App((byte)CCmnDef.Mode.Monitor, App.NewConfig(project, Path.Combine(dir, "log.mpj2"))))
 			{
 				FormMon mon = app.Mon;
 				App.Get<ToolStripButton>(mon, "startToolStripButton").PerformClick();
