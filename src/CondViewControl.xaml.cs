@@ -381,6 +381,7 @@ namespace ViCSiM
                     // Raised by hand because Id is changed in place inside the array.
                     m_cond.raisePropertyChanged("Id");
                 }
+                dlgIdBit.Dispose();
             }
             #endregion
 
@@ -439,9 +440,9 @@ namespace ViCSiM
             }
             #endregion
 
-            // Always cleared after either dialog. A later @Edit opens the data-mask dialog unless
-            // the ID text box has taken focus again.
-            m_fId = false;
+            // Set again after either dialog: the menu and dialog leave focus where it was, so a later
+            // @Edit on the ID text box opens the ID dialog again.
+            m_fId = idTextBox.IsFocused;
 
         }
 
@@ -520,7 +521,7 @@ namespace ViCSiM
                     m_cond.fExId = Convert.ToBoolean(kind);
                 }
                 // Raised even when kind is 2 and fExId is left unchanged.
-                m_cond.raisePropertyChanged("fExid");
+                m_cond.raisePropertyChanged("fExId");
             }
         }
         #region データチェンジボックス

@@ -402,18 +402,20 @@ namespace ViCSiM {
                         CCmnDef.EraseDataColumnsLine(dgv, e, paintparts, row, true);
                     }
                     //
+                    Pen pen = new Pen(dgv.GridColor, 1);
                     if (dgv.Focused && dgv[col, row] == dgv.CurrentCell)
                     {
-                        e.Graphics.DrawLine(new Pen(dgv.GridColor, 1),
+                        e.Graphics.DrawLine(pen,
                             new Point(rect.Left + 1, top), new Point(rect.Right - 3, top));
-                        e.Graphics.DrawLine(new Pen(dgv.GridColor, 1),
+                        e.Graphics.DrawLine(pen,
                             new Point(rect.Right - 1, top), new Point(rect.Right, top));
                     }
                     else
                     {
-                        e.Graphics.DrawLine(new Pen(dgv.GridColor, 1),
+                        e.Graphics.DrawLine(pen,
                             new Point(rect.Left, top), new Point(rect.Right, top));
                     }
+                    pen.Dispose();
                     //
                     CFrameData.RES_FRAME frame = m_ResFrame[row];
                     if (frame.fData)
@@ -567,6 +569,7 @@ namespace ViCSiM {
                         SolidBrush dbrush = new SolidBrush(color);
                         e.Graphics.DrawString(upString, e.CellStyle.Font, dbrush, endPoint);
                         e.Graphics.DrawString(lowString, e.CellStyle.Font, dbrush, endPoint2);
+                        dbrush.Dispose();
                     }
                     else
                     {
@@ -591,6 +594,7 @@ namespace ViCSiM {
                                 SolidBrush dbrush = new SolidBrush(color);
                                 e.Graphics.DrawString(upString, e.CellStyle.Font, dbrush, endPoint);
                                 e.Graphics.DrawString(lowString, e.CellStyle.Font, dbrush, endPoint2);
+                                dbrush.Dispose();
                                 break;
                             case (int)ColRes.D0:
                             case (int)ColRes.D1:
@@ -1759,6 +1763,7 @@ namespace ViCSiM {
                     CCmnDef.SetRedoEnable();
                     m_ParentForm.Cursor = Cursors.Default;
                 }
+                dlg.Dispose();
             }
         }
 
@@ -1771,7 +1776,9 @@ namespace ViCSiM {
             string title = CMultiLang.GetCultureString("TITLE_DLG_IMPORT");
             DlgProgress dlgProg = new DlgProgress(title);
             dlgProg.ProgressEvent += new DlgProgress.ProgressEventHandler(ResImportLogDataProgressEvent);
-            return dlgProg.ShowDialog(this);
+            DialogResult result = dlgProg.ShowDialog(this);
+            dlgProg.Dispose();
+            return result;
         }
 
         private void ResImportLogDataProgressEvent(object sender, DlgProgress.ProgressEventArgs e)
@@ -2195,7 +2202,9 @@ namespace ViCSiM {
             string title = CMultiLang.GetCultureString("TITLE_DLG_IMPORT");
             DlgProgress dlgProg = new DlgProgress(title);
             dlgProg.ProgressEvent += new DlgProgress.ProgressEventHandler(SendImportLogDataProgressEvent);
-            return dlgProg.ShowDialog(this);
+            DialogResult result = dlgProg.ShowDialog(this);
+            dlgProg.Dispose();
+            return result;
         }
 
         /// <summary>
@@ -2407,6 +2416,12 @@ namespace ViCSiM {
             sendToolStripButton.Enabled = true;
             m_SendType = (int)CCmnDef.SEND_TYPE.CONTINUOUS;
             SendFrameControl((byte)CCmnDef.MODE.START, m_ContSendIndex);
+            // A start that the device refuses leaves the timer off: the row and buttons go back.
+            if (!timerSendStatus.Enabled)
+            {
+                stopSend(false);
+                return;
+            }
             //
             m_ContinueSend = true;
             CCmnDef.StartedFrame();
@@ -2436,6 +2451,11 @@ namespace ViCSiM {
                 // The device is started before the rows are marked bold. The list is kept until
                 // stopSend, which needs it to stop the same rows.
                 SendFramesControl((byte)CCmnDef.MODE.START, m_MultiSendList.ToArray());
+                if (!timerSendStatus.Enabled)
+                {
+                    stopSend(false);
+                    return;
+                }
                 for (int i = 0; i < m_MultiSendList.Count; i++)
                 {
                     for (int j = 0; j < dgv.ColumnCount; j++)
@@ -2443,8 +2463,7 @@ namespace ViCSiM {
                         dgv[j, m_MultiSendList[i]].Style.Font = CCmnDef.DGV_BOLD_FONT;
                     }
                 }
-                // The flag is set even if the device start failed. ReflectedSendStartButton reads
-                // it.
+                // The flag is set once the device has started. ReflectedSendStartButton reads it.
                 m_ContinueSend = true;
                 CCmnDef.StartedFrame();
                 ReflectedSendStartButton();
@@ -2601,11 +2620,11 @@ namespace ViCSiM {
                     resPasteToolStripButton.Enabled = false;
                     sendPasteToolStripButton.Enabled = false;
                     break;
-                // This re-enables every run control, including stop.
+                // This re-enables every run control; send stop only while a continuous send runs.
                 case CCmnDef.WM_ENABLE:
                     startResToolStripButton.Enabled = true;
                     stopResToolStripButton.Enabled = true;
-                    stopSendToolStripButton.Enabled = true;
+                    stopSendToolStripButton.Enabled = m_ContinueSend;
                     sendToolStripButton.Enabled = true;
                     contToolStripButton.Enabled = true;
                     multiSendToolStripButton.Enabled = true;
@@ -2895,15 +2914,18 @@ namespace ViCSiM {
                 // original position.
                 dfdTmp.ResFrame = m_ResFrame;
                 XmlSerializer serializer = new XmlSerializer(typeof(RFD_XML));
-                // FileMode.Create truncates an existing file of that name.
-                FileStream File = new FileStream(strFile, FileMode.Create);
+                FileStream File = null;
                 try {
+                    // FileMode.Create truncates an existing file of that name.
+                    File = new FileStream(strFile, FileMode.Create);
                     serializer.Serialize(File, dfdTmp);
                     File.Close();
                     fRtn = true;
                 }
                 catch {
-                    File.Close();
+                    if (null != File) {
+                        File.Close();
+                    }
                     MessageBox.Show(
                         "フレームデータの保存に失敗しました。",
                         CMultiLang.GetCultureString("TITLE_APP"),
@@ -2918,14 +2940,17 @@ namespace ViCSiM {
                 dfdTmp.SendFrame = m_SendFrame;
                 //
                 XmlSerializer serializer = new XmlSerializer(typeof(SFD_XML));
-                FileStream File = new FileStream(strFile, FileMode.Create);
+                FileStream File = null;
                 try {
+                    File = new FileStream(strFile, FileMode.Create);
                     serializer.Serialize(File, dfdTmp);
                     File.Close();
                     fRtn = true;
                 }
                 catch {
-                    File.Close();
+                    if (null != File) {
+                        File.Close();
+                    }
                     MessageBox.Show(
                         "フレームデータの保存に失敗しました。",
                         CMultiLang.GetCultureString("TITLE_APP"),
@@ -3293,8 +3318,8 @@ namespace ViCSiM {
 
         /// <summary>
         /// index -1 means there is no row to send, and nothing is sent. The status timer runs only
-        /// after a successful continuous start. Any failure or stop switches it off and re-enables
-        /// the send buttons.
+        /// after a successful continuous start. A failed continuous start or a stop switches it
+        /// off; a one-shot send leaves it to the run. Any failure re-enables the send buttons.
         /// </summary>
         private void SendFrameControl(byte mode, int index)
         {
@@ -3328,7 +3353,7 @@ namespace ViCSiM {
             {
                 timerSendStatus.Enabled = true;
             }
-            else
+            else if ((int)CCmnDef.SEND_TYPE.ONCE != m_SendType)
             {
                 timerSendStatus.Enabled = false;
             }

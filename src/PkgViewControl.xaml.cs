@@ -334,6 +334,7 @@ namespace ViCSiM
                     idTextBox.Text = m_pkg.Id[idx].ToString(CCmnDef.ID_FORMAT[idx]);
                     m_pkg.raisePropertyChanged("Id");
                 }
+                dlg.Dispose();
             }
             else
             {
@@ -381,7 +382,8 @@ namespace ViCSiM
                 }
                 dlg.Dispose();
             }
-            m_fId = false;
+            // The menu and dialog leave focus where it was, so the flag follows the ID box.
+            m_fId = idTextBox.IsFocused;
         }
 
         private void idTextBox_GotFocus(object sender, RoutedEventArgs e)
@@ -433,7 +435,7 @@ namespace ViCSiM
                 {
                     m_pkg.fExId = Convert.ToBoolean(idx);
                 }
-                m_pkg.raisePropertyChanged("fExid");
+                m_pkg.raisePropertyChanged("fExId");
             }
         }
 

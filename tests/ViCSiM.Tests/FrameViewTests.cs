@@ -55,6 +55,7 @@ namespace ViCSiM.Tests
 			counted.fEnCount = true;
 			counted.Count = 3;
 			Send(project, 40, 2, 0x21, 0x55);		// LIN1
+			Send(project, 45, 0, 0x125, 0x66).Frame.Dlc = 9;		// a DLC that the device refuses
 			Send(project, 30, 0, 0x777, 0x44).Keys = Array.IndexOf(CCmnDef.KEYS_LIST, Keys.Q);
 			Res(project, 0, 0x7DF, 0x02, 0x7E8, 0x41);
 			Res(project, 1, 0x123, 0x11, 0x321, 0x99);
@@ -137,6 +138,21 @@ namespace ViCSiM.Tests
 				Assert.False(CCmnDef.SendRunning);		// the status poll saw the end
 				Assert.False(App.Get<ToolStripButton>(frame, "stopSendToolStripButton").Enabled);
 				Assert.True(App.Get<ToolStripButton>(frame, "contToolStripButton").Enabled);
+
+				// a single send of another row during the run: its end is still seen
+				Click(frame, "contToolStripButton");
+				Select(frame, false, 1);
+				Click(frame, "sendToolStripButton");
+				App.Pump(400);
+				Assert.False(CCmnDef.SendRunning);
+				Assert.True(App.Get<ToolStripButton>(frame, "contToolStripButton").Enabled);
+
+				// a start that the device refuses leaves no run behind
+				Select(frame, false, 45);
+				Click(frame, "contToolStripButton");
+				Assert.False(CCmnDef.SendRunning);
+				Assert.True(App.Get<ToolStripButton>(frame, "contToolStripButton").Enabled);
+				Assert.Same(CCmnDef.DGV_FONT, Grid(frame, false)[1, 45].Style.Font);
 
 				ClickE(frame, false, 1);
 				string[] sent = Sent(() => Click(frame, "multiContToolStripButton"), 200);
@@ -334,6 +350,13 @@ namespace ViCSiM.Tests
 				app.Answer(App.Pick(save, sendFile));
 				Click(frame, "saveSendToolStripButton");
 				Assert.True(app.Answered);
+				using (File.Open(bad, FileMode.Open, FileAccess.Read, FileShare.None))
+				{
+					// a file in use: the save says so
+					app.Answer(App.Reply(DialogResult.OK));
+					Assert.False(frame.SaveFrameData(bad, false));
+					Assert.True(app.Answered);
+				}
 
 				Select(frame, true, 0, 1);
 				Click(frame, "resClearToolStripButton");
