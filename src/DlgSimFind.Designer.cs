@@ -323,6 +323,7 @@ namespace ViCSiM
             this.Name = "DlgSimFind";
             this.ShowIcon = false;
             this.Load += new System.EventHandler(this.DlgSimFind_Load);
+            this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.DlgSimFind_FormClosed);
             this.contextMenuStripform.ResumeLayout(false);
             this.groupBoxData.ResumeLayout(false);
             this.groupBoxData.PerformLayout();

@@ -225,6 +225,12 @@ namespace ViCSiM
             this.Close();
         }
 
+        private void DlgSimFind_FormClosed(object sender, FormClosedEventArgs e)
+        {
+            // The caller keeps cond for the next dialog.
+            cond.PropertyChanged -= new PropertyChangedEventHandler(DirChanged);
+        }
+
         /***********************************************
             検索結果選択時の処理
          ***********************************************/

@@ -164,9 +164,10 @@ namespace ViCSiM
         private void buttonRepAll_Click(object sender, EventArgs e)
         {
             // Scans the whole table from row 0, unlike FindAndReplace, and replaces every match in
-            // one pass.
+            // one pass, whatever Find had stepped to.
             this.counter = 0;
             this.resNum = 0;
+            this.resIdx = 0;
             this.resList.Clear();
             this.resIdxList.Clear();
             for (int i = 0; i < this.orgDgv.RowCount; i++)
@@ -523,6 +524,9 @@ namespace ViCSiM
 
         private void DlgSimReplace_FormClosed(object sender, FormClosedEventArgs e)
         {
+            // The caller keeps both objects for the next dialog.
+            this.cond.PropertyChanged -= this.condDirChanged;
+            this.repOpt.PropertyChanged -= this.repOptDirChanged;
             this.orgDgv.DefaultCellStyle.SelectionBackColor = CCmnDef.DGV_SELECT_BACKCOLOR;
             this.orgDgv.DefaultCellStyle.SelectionForeColor = CCmnDef.DGV_SELECT_FORECOLOR;
         }

@@ -251,7 +251,6 @@ namespace ViCSiM
 						Application.Exit();
 						return;
 					}
-					m_DeviceSetting = new CDeviceSetting();
 				}
 			}
 			else

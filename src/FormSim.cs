@@ -1157,6 +1157,8 @@ namespace ViCSiM
                             }
                         }
 
+                        TempLogList.Clear();
+                        dlg.Dispose();
                         return;
                     }
 
@@ -2634,7 +2636,7 @@ namespace ViCSiM
 
         /// <summary>
         /// The list is replaced only after deserialization succeeds. A file that fails to
-        /// deserialize leaves the current list and loop points unchanged.
+        /// deserialize is reported and leaves the current list and loop points unchanged.
         /// </summary>
         private void OpenSimData(string strFile)
         {
@@ -2659,6 +2661,8 @@ namespace ViCSiM
             catch (Exception)
             {
                 fs1.Close();
+                MessageBox.Show(CMultiLang.GetCultureString("ERR_READ_FILE"), CMultiLang.GetCultureString("TITLE_FORM_SIM"),
+                                MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 

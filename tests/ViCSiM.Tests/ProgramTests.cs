@@ -186,10 +186,14 @@ namespace ViCSiM.Tests
 			res.TxFrame.Id[0] = 0x200;
 			res.TxFrame.Dlc = 1;
 			res.TxFrame.Data[0] = 0x22;
+			project.DeviceSetting.CanSetting[0].baudrate = 5;
 			DeviceTests.Open();
 			// the INI names the project outside the settings folder by its full path
 			using (var app = new App((byte)CCmnDef.Mode.Simulation, App.NewConfig(project, Path.Combine(Path.GetTempPath(), "vicsimrun" + Guid.NewGuid().ToString("N") + ".spj2"))))
 			{
+				// the test runner's arguments are no project file: the INI's project and its
+				// device settings stay
+				Assert.Equal(5, Device(app).CanSetting[0].baudrate);
 				app.Call("startToolStripButton_Click");
 				Assert.True(CCmnDef.LogRunning && CCmnDef.ResRunning);
 				Assert.False(App.Get<ToolStripButton>(app.Main, "startToolStripButton").Enabled);
