@@ -20,7 +20,7 @@ namespace ViCSiM
 
         private const uint ERR_SUCCESS = 240u;
         private const uint ERR_RESPONSE = 241u;
-        private const uint ERR_COM_FROM_VICSIM = 241u;
+        private const uint ERR_COM_FROM_VICSIM = 242u;
         private const uint ERR_CMD_ERR = 243u;
         private const uint ERR_CMD_STATUS = 244u;
         private const uint ERR_UNKNOWN = 245u;

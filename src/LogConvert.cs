@@ -119,7 +119,8 @@ namespace ViCSiM
                 {
                     if (strbuf[4].Equals("d") || strbuf[4].Equals("r"))
                     {
-                        double nowT = Double.Parse(strbuf[0]);
+                        // ASC times always have a period, whatever the machine's culture.
+                        double nowT = Double.Parse(strbuf[0], CultureInfo.InvariantCulture);
                         // Truncated to whole ms: 1.2345 s gives 1234, and with OldTime 1000 the
                         // delta is 0.234 s.
                         Int64 nowTIME = (Int64)(nowT * 1000); // ms
@@ -203,6 +204,8 @@ namespace ViCSiM
             {
                 if (strDecomp(src, strbuf) >= 4)
                 {
+                    // The log's time has the culture's decimal separator; ASC has a period.
+                    strbuf[0] = strbuf[0].Replace(CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator, ".");
                     string chStr = strbuf[2].Substring(3, 1);   // only 0-9
                     if (strbuf[3].Equals("Tx") || strbuf[3].Equals("Rx"))
                     {

@@ -214,12 +214,12 @@ namespace ViCSiM
 			bool bRet;
             // The buffer is sized from pData[0], so an empty or null pData throws here, before the
             // try, and the caller gets an exception rather than false; dwDataBytes larger than
-            // pData.Length also throws in the copy below. For a byte array the size is 1, so 256
-            // bytes allocate 256 bytes of unmanaged memory.
+            // pData.Length fails in the copy below and returns false. For a byte array the size is
+            // 1, so 256 bytes allocate 256 bytes of unmanaged memory.
             IntPtr ip = Marshal.AllocHGlobal(Marshal.SizeOf(pData[0]) * dwDataBytes);
-            Marshal.Copy(pData, 0, ip, dwDataBytes);
 			try
 			{
+				Marshal.Copy(pData, 0, ip, dwDataBytes);
 				if (Environment.OSVersion.Version.Major >= 6)
 				{	// Not Windows XP
 					// The native call returns a pointer-sized value; only zero counts as failure,
@@ -258,11 +258,11 @@ namespace ViCSiM
 		{
 			bool bRet;
             IntPtr ip = Marshal.AllocHGlobal(Marshal.SizeOf(pData[0]) * dwDataBytes);
-            // The current contents of pData are copied out before the read, so the driver sees the
-            // caller's bytes in any positions it does not fill.
-            Marshal.Copy(pData, 0, ip, dwDataBytes);
 			try
 			{
+				// The current contents of pData are copied out before the read, so the driver sees
+				// the caller's bytes in any positions it does not fill.
+				Marshal.Copy(pData, 0, ip, dwDataBytes);
 				if (Environment.OSVersion.Version.Major >= 6)
 				{	// Not Windows XP
 					if (VicsimIIRead(wDeviceNo, dwDataBytes, ip) == IntPtr.Zero)

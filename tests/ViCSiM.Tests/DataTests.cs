@@ -135,6 +135,22 @@ namespace ViCSiM.Tests
 			bool picked;
 			Assert.Contains("18DAF110x", asc);
 			Assert.Contains("CAN2 Rx Data 18DAF110 2 AA BB", LogConvert.asc2log(asc.Trim(), out picked));
+
+			// where the decimal separator is a comma, the times are the same
+			var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+			try
+			{
+				System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+				logs = ReadAsc();
+				Assert.Equal(0.015, Convert.ToDouble(logs[1].Time));
+				Assert.Equal(0.005, Convert.ToDouble(logs[1].TimeDt));
+				asc = LogConvert.log2asc(string.Join(" ", new[] { logs[2].Time, logs[2].TimeDt, logs[2].Ch, logs[2].Dir, logs[2].Type, logs[2].Id, logs[2].Dlc }.Concat(logs[2].Data)));
+				Assert.StartsWith("0,020 ", LogConvert.asc2log(asc.Trim(), out picked).Trim());
+			}
+			finally
+			{
+				System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+			}
 		}
 
 		[Fact]
