@@ -23,8 +23,7 @@ namespace ViCSiM {
         private enum ColRes {
             /// <summary>
             /// The enum order is the column order. RES_COL_TEXT, RES_COL_NAME and RES_COL_WIDTH are
-            /// indexed by these values and must keep the same order and length. CellPainting uses
-            /// the literal indices 6 and 13 for D0 and D7.
+            /// indexed by these values and must keep the same order and length.
             /// </summary>
             Enable,
             Dir,
@@ -360,7 +359,7 @@ namespace ViCSiM {
         /// <summary>
         /// The response grid is drawn by hand. Each cell shows the request (RX) on the upper half
         /// and the response (TX) on the lower half, taken from m_ResFrame rather than from cell
-        /// values. The numbers 6 and 13 are the D0 and D7 column indices.
+        /// values.
         /// </summary>
         private void dataGridView_CellPainting(object sender, DataGridViewCellPaintingEventArgs e)
         {
@@ -382,12 +381,12 @@ namespace ViCSiM {
             {
                 // The header above D0 to D7 is drawn as one "Data" header, which is why those
                 // header texts are blank.
-                if ((row == -1) && (6 <= col) && (13 >= col))
+                if ((row == -1) && ((int)ColRes.D0 <= col) && ((int)ColRes.D7 >= col))
                 {
                     CCmnDef.DrawDataColumnHeader(dgv, e, col, (int)ColRes.D0, (int)ColRes.D7, "Data");
                     e.Handled = true;
                 }
-                else if ((row != -1) && (1 <= col) && (14 >= col))
+                else if ((row != -1) && ((int)ColRes.Dir <= col) && ((int)ColRes.Cs >= col))
                 {
                     e.Paint(e.ClipBounds, paintparts);
                     //
@@ -397,7 +396,7 @@ namespace ViCSiM {
                     int top = rect.Top + rect.Height / 2 - 1;
                     // Lines between D0 and D6 are erased so that the eight bytes read as one
                     // field. D7 keeps its right border.
-                    if ((6 <= col) && (13 > col))
+                    if (((int)ColRes.D0 <= col) && ((int)ColRes.D7 > col))
                     {
                         CCmnDef.EraseDataColumnsLine(dgv, e, paintparts, row, true);
                     }
@@ -505,7 +504,7 @@ namespace ViCSiM {
                             case (int)ColRes.D5:
                             case (int)ColRes.D6:
                             case (int)ColRes.D7:
-                                int dnum = (byte)(col - (int)ColRes.D0);
+                                int dnum = col - (int)ColRes.D0;
                                 if ((frame.RxFrame.Ch < (int)CCmnDef.MODE_CH.GW) && (frame.RxFrame.Type == (int)CCmnDef.CAN_FRAME.FRAME))
                                 {
                                     if (frame.RxFrame.Dlc > dnum)
@@ -621,7 +620,7 @@ namespace ViCSiM {
             }
             else if (dataGridViewSend == dgv)
             {
-                if ((row == -1) && (6 <= col) && (13 >= col))
+                if ((row == -1) && ((int)ColSend.D0 <= col) && ((int)ColSend.D7 >= col))
                 {
                     CCmnDef.DrawDataColumnHeader(dgv, e, col, (int)ColSend.D0, (int)ColSend.D7, "Data");
                     e.Handled = true;
@@ -630,7 +629,7 @@ namespace ViCSiM {
                 {
                     // The send grid erases lines between D0 and D6 in the same way. Handled keeps
                     // the default painting off those cells.
-                    if ((6 <= col) && (13 > col))
+                    if (((int)ColSend.D0 <= col) && ((int)ColSend.D7 > col))
                     {
                         CCmnDef.EraseDataColumnsLine(dgv, e, paintparts, row, true);
                         e.Handled = true;
@@ -1220,27 +1219,27 @@ namespace ViCSiM {
             //
             CopyRedoDatas();
             // Pasting starts at the first selected row and writes downward.
-            int rescnt = dataGridViewSend.SelectedRows[0].Index;
-            int selIdx = rescnt;
+            int sendcnt = dataGridViewSend.SelectedRows[0].Index;
+            int selIdx = sendcnt;
 
-            if (Convert.ChangeType(Program.Clipboard[0].Value, Program.Clipboard[0].Key).GetType() == m_SendFrame[rescnt].GetType())
+            if (Convert.ChangeType(Program.Clipboard[0].Value, Program.Clipboard[0].Key).GetType() == m_SendFrame[sendcnt].GetType())
             {
                 foreach (KeyValuePair<Type, object> pair in Program.Clipboard)
                 {
                     object objFrame = Convert.ChangeType(pair.Value, pair.Key);
                     // Stops at the last row, and the rest is dropped.
-                    if (rescnt >= CCmnDef.SEND_FRAME_MAX)
+                    if (sendcnt >= CCmnDef.SEND_FRAME_MAX)
                     {
                         break;
                     }
-                    m_SendFrame[rescnt] = CCmnDef.DeepCopy((CFrameData.SEND_FRAME)objFrame);
+                    m_SendFrame[sendcnt] = CCmnDef.DeepCopy((CFrameData.SEND_FRAME)objFrame);
                     // The hotkey is cleared on paste so that one key never belongs to two rows. A
                     // Keys value of 0 shows as no key.
-                    m_SendFrame[rescnt].Keys = 0;
-                    SetDgvSendData(rescnt);
+                    m_SendFrame[sendcnt].Keys = 0;
+                    SetDgvSendData(sendcnt);
                     //
-                    SetSendFrame(rescnt, false);
-                    rescnt++;
+                    SetSendFrame(sendcnt, false);
+                    sendcnt++;
                 }
             }
             else
@@ -1248,13 +1247,13 @@ namespace ViCSiM {
                 foreach (PkgInfo cFrame in Program.PkgInfoList)
                 {
                     // Stops at the last row, and the rest is dropped.
-                    if (rescnt >= CCmnDef.SEND_FRAME_MAX)
+                    if (sendcnt >= CCmnDef.SEND_FRAME_MAX)
                     {
                         break;
                     }
                     // frame refers to the row's own Frame, so copying into it fills the row.
-                    PkgInfo frame = m_SendFrame[rescnt].Frame;
-                    CCmnDef.Copy<object, PkgInfo>(cFrame, ref frame);
+                    PkgInfo frame = m_SendFrame[sendcnt].Frame;
+                    CCmnDef.Copy(cFrame, ref frame);
                     //
                     frame.Dir = (int)CCmnDef.DIR_MODE.TX;
                     // The same checksum rule applies as in the response paste: types above BSD_FIX
@@ -1265,18 +1264,18 @@ namespace ViCSiM {
                     }
                     // The label comes from the PkgInfo, where the copy handlers store the row
                     // label before adding it.
-                    m_SendFrame[rescnt].Label = cFrame.Label;
-                    m_SendFrame[rescnt].fData = true;
-                    SetDgvSendData(rescnt);
+                    m_SendFrame[sendcnt].Label = cFrame.Label;
+                    m_SendFrame[sendcnt].fData = true;
+                    SetDgvSendData(sendcnt);
                     //
-                    SetSendFrame(rescnt, false);
-                    // rescnt ends one past the last pasted row.
-                    rescnt++;
+                    SetSendFrame(sendcnt, false);
+                    // sendcnt ends one past the last pasted row.
+                    sendcnt++;
                 }
             }
             dataGridViewSend.ClearSelection();
             // The pasted range is selected, and it is empty when nothing was pasted.
-            for (int i = selIdx; i < rescnt; i++)
+            for (int i = selIdx; i < sendcnt; i++)
             {
                 dataGridViewSend.Rows[i].Selected = true;
             }
@@ -1319,11 +1318,10 @@ namespace ViCSiM {
                 // The freed slot at the end is a fresh empty row.
                 m_FrameData.ResFrame[CCmnDef.RES_FRAME_MAX - 1] = new CFrameData.RES_FRAME();
             }
-            int cntMax = CCmnDef.RES_FRAME_MAX;
             // All rows are rewritten, because every row below the first deletion has moved.
             // SetDgvResData writes nothing into empty rows, so Enable, Wait and Label are set here
             // directly.
-            for (int i = 0; i < cntMax; i++)
+            for (int i = 0; i < CCmnDef.RES_FRAME_MAX; i++)
             {
                 SetDgvResData(i, true);
                 dgv[(int)ColRes.Enable, i].Value = m_ResFrame[i].fEnRes;
@@ -1476,8 +1474,7 @@ namespace ViCSiM {
                 // The freed slot at the end is a fresh empty row with no key.
                 m_FrameData.SendFrame[CCmnDef.SEND_FRAME_MAX - 1] = new CFrameData.SEND_FRAME();
             }
-            int cntMax = CCmnDef.SEND_FRAME_MAX;
-            for (int i = 0; i < cntMax; i++)
+            for (int i = 0; i < CCmnDef.SEND_FRAME_MAX; i++)
             {
                 SetDgvSendData(i);
                 //
@@ -1863,14 +1860,14 @@ namespace ViCSiM {
                         int strTime = (int)(Convert.ToDouble(dataLog.Time) * 10000);
                         try
                         {
-                            PkgInfo id = new PkgInfo(dataLog);
-                            if (id.Ch == (int)CCmnDef.MODE_CH.PS)
+                            PkgInfo pkg = new PkgInfo(dataLog);
+                            if (pkg.Ch == (int)CCmnDef.MODE_CH.PS)
                             {
                                 continue;
                             }
                             // LIN lines (Ch at or above GW) never pair. Each one becomes a row of
                             // its own, with TxFrame a copy of the same frame and a wait of 0.
-                            if (id.Ch >= (int)CCmnDef.MODE_CH.GW)
+                            if (pkg.Ch >= (int)CCmnDef.MODE_CH.GW)
                             {
                                 // LIN lines are imported only when the log marks their status as
                                 // OK.
@@ -1878,12 +1875,12 @@ namespace ViCSiM {
                                 {
                                     continue;
                                 }
-                                if (!id.match(m_ResCond))
+                                if (!pkg.match(m_ResCond))
                                 {
                                     continue;
                                 }
                                 // Imported LIN rows are request rows.
-                                id.Dir = (int)CCmnDef.DIR_MODE.RX;
+                                pkg.Dir = (int)CCmnDef.DIR_MODE.RX;
                                 //添字リミット超えるとこのループを抜ける
                                 if (rescnt >= m_ResFrame.Length)
                                 {
@@ -1893,14 +1890,14 @@ namespace ViCSiM {
                                 }
                                 timeTMP = strTime;
                                 // LIN rows are stored as the FRAME type.
-                                id.Type = (int)CCmnDef.CAN_FRAME.FRAME;
+                                pkg.Type = (int)CCmnDef.CAN_FRAME.FRAME;
                                 bool fSame = false;
                                 // LIN duplicates are found by the request alone. The search is
                                 // linear over the rows already filled, so each line costs up to
                                 // rescnt comparisons.
                                 for (int i = 0; i < rescnt; i++)
                                 {
-                                    if (m_ResFrame[i].RxFrame.Equals(id))
+                                    if (m_ResFrame[i].RxFrame.Equals(pkg))
                                     {
                                         fSame = true;
                                         break;
@@ -1908,10 +1905,10 @@ namespace ViCSiM {
                                 }
                                 if (!fSame)
                                 {
-                                    CCmnDef.Copy(id, ref m_ResFrame[rescnt].RxFrame);
+                                    CCmnDef.Copy(pkg, ref m_ResFrame[rescnt].RxFrame);
                                     m_ResFrame[rescnt].RxFrame.Dir = (int)CCmnDef.DIR_MODE.RX;
                                     m_ResFrame[rescnt].RxFrame.Type = (int)CCmnDef.CAN_FRAME.FRAME;
-                                    CCmnDef.Copy(id, ref m_ResFrame[rescnt].TxFrame);
+                                    CCmnDef.Copy(pkg, ref m_ResFrame[rescnt].TxFrame);
                                     // New LIN rows start enabled.
                                     m_ResFrame[rescnt].fData = true;
                                     m_ResFrame[rescnt].fEnRes = true;
@@ -1929,11 +1926,11 @@ namespace ViCSiM {
                                 // pending request in place.
                                 if (fTimeMNG)
                                 {
-                                    if (!id.match(m_ResCond))
+                                    if (!pkg.match(m_ResCond))
                                     {
                                         continue;
                                     }
-                                    id.Dir = (int)CCmnDef.DIR_MODE.RX;
+                                    pkg.Dir = (int)CCmnDef.DIR_MODE.RX;
                                     //添字リミット超えるとこのループを抜ける
                                     if (rescnt >= m_ResFrame.Length)
                                     {
@@ -1942,18 +1939,18 @@ namespace ViCSiM {
                                         break;
                                     }
                                     timeTMP = strTime;
-                                    CCmnDef.Copy(id, ref pidTMP);
+                                    CCmnDef.Copy(pkg, ref pidTMP);
                                     fTimeMNG = false;
                                     // A request waits for its response on a later line.
                                     continue;
                                 }
                                 //
-                                if (!id.match(m_SendCond))
+                                if (!pkg.match(m_SendCond))
                                 {
                                     continue;
                                 }
                                 // The response line is marked TX.
-                                id.Dir = (int)CCmnDef.DIR_MODE.TX;
+                                pkg.Dir = (int)CCmnDef.DIR_MODE.TX;
                                 //添字リミット超えるとこのループを抜ける
                                 if (rescnt >= m_ResFrame.Length)
                                 {
@@ -1967,7 +1964,7 @@ namespace ViCSiM {
                                     // the response equal an existing row. The same request with a
                                     // different response is kept as a new row.
                                     if (m_ResFrame[i].RxFrame.Equals(pidTMP) && 
-                                        m_ResFrame[i].TxFrame.Equals(id))
+                                        m_ResFrame[i].TxFrame.Equals(pkg))
                                     {
                                         fSame = true;
                                         break;
@@ -1976,7 +1973,7 @@ namespace ViCSiM {
                                 if (!fSame)
                                 {
                                     CCmnDef.Copy(pidTMP, ref m_ResFrame[rescnt].RxFrame);
-                                    CCmnDef.Copy(id, ref m_ResFrame[rescnt].TxFrame);
+                                    CCmnDef.Copy(pkg, ref m_ResFrame[rescnt].TxFrame);
                                     // The response always goes out on the request's channel,
                                     // whatever channel the log recorded for it.
                                     m_ResFrame[rescnt].TxFrame.Ch = m_ResFrame[rescnt].RxFrame.Ch;
@@ -2036,7 +2033,7 @@ namespace ViCSiM {
             HideOnClose = false;
             CCmnDef.StartingMon(m_EnvSettings.LogSettings.Option.fDuringRun);
             //
-            if (!ResFrameControl(1))
+            if (!ResFrameControl((byte)CCmnDef.MODE.START))
             {
                 // If the start command fails, the buttons stay as they were and no run begins.
                 return;
@@ -2051,7 +2048,7 @@ namespace ViCSiM {
         private void stopResToolStripButton_Click(object sender, EventArgs e)
         {
             HideOnClose = true;
-            ResFrameControl(0);
+            ResFrameControl((byte)CCmnDef.MODE.STOP);
             SetResButtonEnable(true);
             CCmnDef.StopedFrame();
         }
@@ -2274,14 +2271,14 @@ namespace ViCSiM {
                         System.Windows.Forms.Application.DoEvents();
                         try
                         {
-                            PkgInfo id = new PkgInfo(dataLog);
+                            PkgInfo pkg = new PkgInfo(dataLog);
                             // PS lines are never imported.
-                            if (id.Ch == (int)CCmnDef.MODE_CH.PS)
+                            if (pkg.Ch == (int)CCmnDef.MODE_CH.PS)
                             {
                                 continue;
                             }
                             // Non-OK LIN lines are skipped.
-                            if ((id.Ch >= (int)CCmnDef.MODE_CH.GW) && (dataLog.LinStatus != CCmnDef.LIN_STATUS[(int)CCmnDef.LIN_MODE.OK]))
+                            if ((pkg.Ch >= (int)CCmnDef.MODE_CH.GW) && (dataLog.LinStatus != CCmnDef.LIN_STATUS[(int)CCmnDef.LIN_MODE.OK]))
                             {
                                 continue;
                             }
@@ -2290,17 +2287,17 @@ namespace ViCSiM {
                             // only when the condition is on.
                             if (m_SendCond.fEnable)
                             {
-                                if (!id.match(m_SendCond))
+                                if (!pkg.match(m_SendCond))
                                 {
                                     continue;
                                 }
-                                id.Dir = (int)CCmnDef.DIR_MODE.TX;
+                                pkg.Dir = (int)CCmnDef.DIR_MODE.TX;
                                 // Only LIN frames get their type rewritten.
-                                if (id.Ch >= (int)CCmnDef.MODE_CH.GW)
+                                if (pkg.Ch >= (int)CCmnDef.MODE_CH.GW)
                                 {
                                     // LIN frames are stored as the FRAME type when the condition
                                     // is on.
-                                    id.Type = (int)CCmnDef.CAN_FRAME.FRAME;
+                                    pkg.Type = (int)CCmnDef.CAN_FRAME.FRAME;
                                 }
                             }
                             //添字リミット超えるとこのループを抜ける
@@ -2315,7 +2312,7 @@ namespace ViCSiM {
                             // repeated frames yields each frame once.
                             for (int i = 0; i < sfidx; i++)
                             {
-                                if (m_SendFrame[i].Frame.Equals(id))
+                                if (m_SendFrame[i].Frame.Equals(pkg))
                                 {
                                     fSame = true;
                                     break;
@@ -2325,7 +2322,7 @@ namespace ViCSiM {
                             {
                                 // Only the frame is filled. Other send fields keep their empty-row
                                 // values.
-                                CCmnDef.Copy(id, ref m_SendFrame[sfidx].Frame);
+                                CCmnDef.Copy(pkg, ref m_SendFrame[sfidx].Frame);
                                 m_SendFrame[sfidx].fData = true;
                                 sfidx++;
                             }
@@ -2909,7 +2906,6 @@ namespace ViCSiM {
             // 保存するファイルを開く
             if (fRes) {
                 RFD_XML dfdTmp = new RFD_XML();
-                dfdTmp.ResFrame = new CFrameData.RES_FRAME[CCmnDef.RES_FRAME_MAX];
                 // Every row, empty ones included, is written, so loading restores each row to its
                 // original position.
                 dfdTmp.ResFrame = m_ResFrame;
@@ -2936,7 +2932,6 @@ namespace ViCSiM {
             }
             else {
                 SFD_XML dfdTmp = new SFD_XML();
-                dfdTmp.SendFrame = new CFrameData.SEND_FRAME[CCmnDef.SEND_FRAME_MAX];
                 dfdTmp.SendFrame = m_SendFrame;
                 //
                 XmlSerializer serializer = new XmlSerializer(typeof(SFD_XML));
@@ -3423,7 +3418,7 @@ namespace ViCSiM {
         /// </summary>
         private void SetKeysSendFrame(int index)
         {
-            for (int i = 0; i < 50; i++)
+            for (int i = 0; i < CCmnDef.SEND_FRAME_MAX; i++)
             {
                 // The first row with this key is sent, once.
                 if (index == m_SendFrame[i].Keys)
