@@ -210,7 +210,7 @@ namespace ViCSiM
             }
             // Replacing ItemsSource drops the current selection, so the stored Type index is
             // applied again after the swap.
-            typeComboBox.SelectedIndex = (int)m_cond.Type;
+            typeComboBox.SelectedIndex = m_cond.Type;
 
             #endregion
 
@@ -277,13 +277,13 @@ namespace ViCSiM
                 csCheckBox.Visibility = System.Windows.Visibility.Visible;
                 csComboBox.Visibility = System.Windows.Visibility.Visible;
 
-                csComboBox.SelectedIndex = (int)m_cond.CsType;
+                csComboBox.SelectedIndex = m_cond.CsType;
 
             }
             #endregion
 
             // Re-applies Type after either branch has replaced typeComboBox.ItemsSource.
-            typeComboBox.SelectedIndex = (int)m_cond.Type;
+            typeComboBox.SelectedIndex = m_cond.Type;
 
         }
 
@@ -320,7 +320,7 @@ namespace ViCSiM
                 #region CAN
                 // Data bytes are editable for CAN normal frames and for every LIN channel (Ch >=
                 // LIN_CH). Other CAN frame types fall through and disable all eight bytes.
-                if (((int)CCmnDef.FRAME_TYPE_CAN.FRM_NORMAL == m_cond.Type && m_cond.Ch < CCmnDef.LIN_CH) || m_cond.Ch > (CCmnDef.LIN_CH - 1))
+                if (((int)CCmnDef.FRAME_TYPE_CAN.FRM_NORMAL == m_cond.Type && m_cond.Ch < CCmnDef.LIN_CH) || m_cond.Ch >= CCmnDef.LIN_CH)
                 {
                     switch (dataCheckBox.IsChecked)
                     {
@@ -407,7 +407,7 @@ namespace ViCSiM
                             m_cond.Data[i] = 0x00;
                             // Don't care stores data 0 and replaces the whole mask with XX plus
                             // RXXOR, dropping any S bit.
-                            m_cond.DataMask[i] = 0x000 | Def.MASK_XX | Def.MASK_RXXOR;
+                            m_cond.DataMask[i] = Def.MASK_XX | Def.MASK_RXXOR;
                         }
                     }
                 }
@@ -568,7 +568,7 @@ namespace ViCSiM
                 {
                     m_cond.Data[i] = 0x00;
                     // "X" or "XX" replaces the mask completely, so any earlier S bit is lost.
-                    m_cond.DataMask[i] = 0x000 | Def.MASK_XX | Def.MASK_RXXOR;
+                    m_cond.DataMask[i] = Def.MASK_XX | Def.MASK_RXXOR;
                 }
                 else
                 {
@@ -638,7 +638,7 @@ namespace ViCSiM
         /// <param name="e"></param>
         private void dataCheckBox_Unchecked(object sender, RoutedEventArgs e)
         {
-            if ((System.Windows.Controls.CheckBox)sender == dlcCheckBox)
+            if (sender == dlcCheckBox)
             {
                 // Unchecking DLC while Data stays checked drops the length limit and enables all
                 // eight bytes. Unchecking Data disables all of them.

@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel;
 using System.Drawing;
-using System.Reflection;
 using System.Windows.Forms;
 
 #pragma warning disable CS0618 // 型またはメンバーが旧型式です
@@ -125,7 +124,7 @@ namespace ViCSiM
             }
             byte val = 0;
             byte mask = 0;
-            byte value = 1;
+            byte bit = 1;
             for (int i = iStart; i < iEnd; i++)
             {
                 // A don't-care entry (2) adds 0 to the byte value, since only its low bit is
@@ -133,9 +132,9 @@ namespace ViCSiM
                 val |= (byte)((m_Bit[i] & 1) << (i % 8));
                 if (2 == m_Bit[i])
                 {
-                    mask |= value;
+                    mask |= bit;
                 }
-                value <<= 1;
+                bit <<= 1;
             }
             // In the mask word, 0x200 with all eight bits set means the whole byte is don't care.
             // 0x300 plus the low eight bits marks the don't-care bits, so bits 0 and 1 give 0x303.
@@ -207,8 +206,7 @@ namespace ViCSiM
             dgv.Size = new Size(dgv.Columns[0].Width * DGV_ROW_COUNT + 1,
                 dgv.RowTemplate.Height * DGV_ROW_COUNT + 1);
             // 行の高さを変更不可にする
-            PropertyInfo PROP_INFO = CCmnDef.DGV_PROP_INFO;
-            PROP_INFO.SetValue(dgv, true, null);
+            CCmnDef.DGV_PROP_INFO.SetValue(dgv, true, null);
             labelB7.Left = this.dataGridViewBit.Left + 2;
             // Column 7 shows bit 0, so its label sits 7 * 16 = 112 pixels right of column 0's.
             labelB0.Left = this.dataGridViewBit.Left + (DGV_COL_WIDTH * 7) + 2;
@@ -230,7 +228,7 @@ namespace ViCSiM
             for (int i = 0; i < DGV_ROW_COUNT; i++)
             {
                 // Any other upper bits, 0 or 0x100, load as a plain byte.
-                if ((0x0200 == (m_DataMask[i] & 0x0300)))
+                if (0x0200 == (m_DataMask[i] & 0x0300))
                 {
                     m_DataArray[i].Text = "XX";
                     for (int j = 0; j < 8; j++)
@@ -238,7 +236,7 @@ namespace ViCSiM
                         m_Bit[j + i * 8] = 2;
                     }
                 }
-                else if ((0x0300 == (m_DataMask[i] & 0x0300)))
+                else if (0x0300 == (m_DataMask[i] & 0x0300))
                 {
                     m_DataArray[i].Text = "**";
                     byte mask = 1;
@@ -275,15 +273,15 @@ namespace ViCSiM
             for (int i = 0; i < BIT_NUM; i++)
             {
                 // For example, i = 10 (byte 1, bit 2) goes to row 1, column 5.
-                int n = 7 - (i % DGV_ROW_COUNT);
-                int m = i / DGV_ROW_COUNT;
+                int iCol = 7 - (i % DGV_ROW_COUNT);
+                int iRow = i / DGV_ROW_COUNT;
                 if (2 == m_Bit[i])
                 {
-                    dgv[n, m].Value = "*";
+                    dgv[iCol, iRow].Value = "*";
                 }
                 else
                 {
-                    dgv[n, m].Value = m_Bit[i];
+                    dgv[iCol, iRow].Value = m_Bit[i];
                 }
             }
         }

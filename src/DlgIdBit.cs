@@ -15,7 +15,7 @@ namespace ViCSiM {
          *  Private Member
          *-----------------------------------------------------------------------*/
         private uint    m_Id;
-        private int     m_Index;            //  m_IdType
+        private int     m_IdType;
         private byte[]  m_Bit = new byte[BIT_NUM];
 
         /*-------------------------------------------------------------------------
@@ -49,18 +49,18 @@ namespace ViCSiM {
 
             string  strBit = string.Empty;
 
-            if (null != dataGridView[(int)nCol, (int)nRow].Value) {
-                strBit = dataGridView[(int)nCol, (int)nRow].Value.ToString();
+            if (null != dataGridView[nCol, nRow].Value) {
+                strBit = dataGridView[nCol, nRow].Value.ToString();
             }
 
             // Column 0 is the high bit of its row's byte and row 3 holds bits 0–7. For example,
             // column 7 of row 3 is bit 0 and column 3 of row 0 is bit 28. Columns 0–2 of row 0
             // would give bits 31–29, beyond m_Bit.
-            int nBit = (8 - (int)nCol - 1) + (4 - (int)nRow - 1) * 8;
+            int nBit = (8 - nCol - 1) + (DGV_ROW_COUNT - nRow - 1) * 8;
             // Any other text, including an empty or null cell, resets both the cell and the bit to
             // 0.
             if (("0" != strBit) && ("1" != strBit)) {
-                dataGridView[(int)nCol, (int)nRow].Value = "0";
+                dataGridView[nCol, nRow].Value = "0";
                 m_Bit[nBit] = 0;
             }
             else {
@@ -74,7 +74,7 @@ namespace ViCSiM {
                 m_Id |= (uint)((m_Bit[i] & 0x01) << i);
             }
 
-            textBoxId.Text = m_Id.ToString(CCmnDef.ID_FORMAT[m_Index]);
+            textBoxId.Text = m_Id.ToString(CCmnDef.ID_FORMAT[m_IdType]);
         }
 
         private void dataGridViewBit_KeyDown(object sender, KeyEventArgs e) {
@@ -131,9 +131,9 @@ namespace ViCSiM {
             dataGridView.Columns.Clear();
             for (int i = 0; i < 8; i++) {
                 dataGridView.Columns.Add("B" + i.ToString(), "");
-                dataGridView.Columns[(int)i].MinimumWidth = DGV_COL_WIDTH;
-                dataGridView.Columns[(int)i].Width = DGV_COL_WIDTH;
-                dataGridView.Columns[(int)i].SortMode = DataGridViewColumnSortMode.NotSortable;
+                dataGridView.Columns[i].MinimumWidth = DGV_COL_WIDTH;
+                dataGridView.Columns[i].Width = DGV_COL_WIDTH;
+                dataGridView.Columns[i].SortMode = DataGridViewColumnSortMode.NotSortable;
             }
 
             //  For DataGridViewRow
@@ -160,28 +160,28 @@ namespace ViCSiM {
             //  For dataGridViewBit
             DataGridView dataGridView = dataGridViewBit;
 
-            textBoxIdBit.Text = CCmnDef.ID_TYPE[m_Index];
-            textBoxId.Text = m_Id.ToString(CCmnDef.ID_FORMAT[m_Index]);
+            textBoxIdBit.Text = CCmnDef.ID_TYPE[m_IdType];
+            textBoxId.Text = m_Id.ToString(CCmnDef.ID_FORMAT[m_IdType]);
 
             for (int i = 0; i < BIT_NUM; i++) {
                 m_Bit[i] = (byte)((m_Id >> i) & 0x01);
 
                 // This is the inverse of the mapping in CellEndEdit. For example, i = 28 gives
                 // column 3 and row 0.
-                int Bit = 8 - ((i % 8) + 1);
-                int Row = 4 - ((i / 8) + 1);
+                int nCol = 8 - ((i % 8) + 1);
+                int nRow = DGV_ROW_COUNT - ((i / 8) + 1);
 
                 // Type index 1 never locks a bit. For other types, bits at or above ID_BIT_LEN
                 // show "-" and are read-only, but m_Bit keeps their loaded value.
-                if ((m_Index != 1) && (CCmnDef.ID_BIT_LEN[m_Index] <= i)) {
-                    dataGridView[Bit, Row].Value = "-";
-                    dataGridView[Bit, Row].ReadOnly = true;
-                    dataGridView[Bit, Row].Style.BackColor = CCmnDef.DGV_READONLY_BACKCOLOR;
+                if ((m_IdType != 1) && (CCmnDef.ID_BIT_LEN[m_IdType] <= i)) {
+                    dataGridView[nCol, nRow].Value = "-";
+                    dataGridView[nCol, nRow].ReadOnly = true;
+                    dataGridView[nCol, nRow].Style.BackColor = CCmnDef.DGV_READONLY_BACKCOLOR;
                 }
                 else {
                     // The cell holds a byte until it is edited and a string after that. ToString()
                     // reads both.
-                    dataGridView[Bit, Row].Value = m_Bit[i];
+                    dataGridView[nCol, nRow].Value = m_Bit[i];
                 }
             }
             // Columns 0-2 of row 0 would be bits 31-29, which no ID has.
@@ -193,12 +193,12 @@ namespace ViCSiM {
         /*-------------------------------------------------------------------------
          *  Public member method
          *-----------------------------------------------------------------------*/
-        public DlgIdBit(uint Id, int Index) {
+        public DlgIdBit(uint Id, int IdType) {
             InitializeComponent();
 
-            // Index must be valid for ID_TYPE, ID_FORMAT and ID_BIT_LEN.
+            // IdType must be valid for ID_TYPE, ID_FORMAT and ID_BIT_LEN.
             m_Id = Id;
-            m_Index = Index;
+            m_IdType = IdType;
 
             this.Text = CMultiLang.GetCultureString("TITLE_DLG_IDBIT");
 

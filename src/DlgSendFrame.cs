@@ -97,7 +97,7 @@ namespace ViCSiM
 			m_Keys = m_SendFrame.Keys;
 
 			// タイトルバー
-			this.Text = CMultiLang.GetCultureString("TITLE_DLG_SENDFRAME");;
+			this.Text = CMultiLang.GetCultureString("TITLE_DLG_SENDFRAME");
 			this.Text += CMultiLang.GetCultureString("TITLE_DLG_LIST");
 			// The list number is shown 1-based, so Index 0 appears as 1.
 			this.Text += (m_Index + 1).ToString();
@@ -384,13 +384,13 @@ namespace ViCSiM
 			PkgInfo pkgInfo = m_SendFrame.Frame;
 			
 			// チャネル１？
-			if (pkgInfo.Ch > 1)
+			if (pkgInfo.Ch >= CCmnDef.LIN_CH)
 			{
 				// チャネル２以降
 
 				// 拡張ＩＤ固定表示
 				pkgViewControl.idComboBox.ItemsSource = CCmnDef.ID_TYPE;
-				// Channel 2 and above fixes the ID type at entry 2 of ID_TYPE and locks the
+				// A LIN channel fixes the ID type at entry 2 of ID_TYPE and locks the
 				// selector.
 				pkgViewControl.idComboBox.SelectedIndex = 2;
 				pkgViewControl.idComboBox.IsEnabled = false;
@@ -434,7 +434,7 @@ namespace ViCSiM
 				// フレーム種別可変
 				pkgViewControl.typeComboBox.ItemsSource = CCmnDef.CAN_FRAME_TYPE;
 				// Type is used directly as a list index, so it must lie within CAN_FRAME_TYPE.
-				pkgViewControl.typeComboBox.SelectedIndex = (int)pkgInfo.Type;
+				pkgViewControl.typeComboBox.SelectedIndex = pkgInfo.Type;
 				pkgViewControl.typeComboBox.IsEnabled = true;
 
 				// 表示
@@ -467,7 +467,7 @@ namespace ViCSiM
 		{
 			// One flag per data byte, D0 to D7. Only the first Dlc bytes are enabled, so Dlc 3
 			// enables D0 to D2 and disables D3 to D7. Dlc must not exceed 8, or the loop below
-			// runs past the array. A remote frame (Type 1 on channel 1) disables all eight bytes
+			// runs past the array. A remote frame (Type 1 on a CAN channel) disables all eight bytes
 			// whatever the Dlc.
 			bool[] fChange = new bool[8];
 
@@ -478,7 +478,7 @@ namespace ViCSiM
 			PkgInfo pkgInfo = m_SendFrame.Frame;
 
 			// DLC数値
-			int iDlc = (int)pkgInfo.Dlc;
+			int iDlc = pkgInfo.Dlc;
 
 			// ----------------------------------------------------------------
 			// Don't Care チェック変更
@@ -488,10 +488,10 @@ namespace ViCSiM
 			// ----------------------------------------------------------------
 			// 非継続フレーム
 			// ----------------------------------------------------------------
-			if (pkgInfo.Ch > 1 && pkgInfo.Type == 0){
+			if (pkgInfo.Ch >= CCmnDef.LIN_CH && pkgInfo.Type == 0){
 				// 拡張種別表示
 				pkgViewControl.csComboBox.Visibility = Visibility.Collapsed;
-				// Channel 2 and above with type 0 carries no checksum, length or data, so all of
+				// A LIN channel with type 0 carries no checksum, length or data, so all of
 				// these are hidden.
 				pkgViewControl.csTextBlock.Visibility = Visibility.Collapsed;
 
@@ -507,11 +507,11 @@ namespace ViCSiM
 			else
 			{
 				// 拡張種別表示
-				if (pkgInfo.Ch > 1)
+				if (pkgInfo.Ch >= CCmnDef.LIN_CH)
 				{
 					// リスポンス固定
 					pkgViewControl.csComboBox.ItemsSource = CCmnDef.CHECKSUM_TYPE;
-					// Channel 2 and above with any other type shows the checksum selector in
+					// A LIN channel with any other type shows the checksum selector in
 					// addition to length and data.
 					pkgViewControl.csComboBox.Visibility = Visibility.Visible;
 					pkgViewControl.csTextBlock.Visibility = Visibility.Visible;
@@ -549,7 +549,7 @@ namespace ViCSiM
 					// リモートフレーム
 					// ----------------------------------------------------------------
 					if (pkgInfo.Type == 1 &&
-						pkgInfo.Ch < 2)
+						pkgInfo.Ch < CCmnDef.LIN_CH)
 					{
 						// データフィールドは無効
 						this.pkgViewControl.m_DataArray[index].IsEnabled = false;

@@ -66,15 +66,15 @@ namespace ViCSiM
             {
                 for (int i = 0; i < 8; i++)
                 {
-                    // Bits 0x300 of a mask entry mark the byte: 0x200 alone shows "XX", both bits
-                    // show "**", anything else shows the stored value as two hex digits, e.g. 0x0A
-                    // as "0A".
-                    switch (m_pkg.DataMask[i] & 0x300)
+                    // The XX and S bits of a mask entry mark the byte: XX alone shows "XX", both
+                    // bits show "**", anything else shows the stored value as two hex digits, e.g.
+                    // 0x0A as "0A".
+                    switch (m_pkg.DataMask[i] & (Def.MASK_XX | Def.MASK_S))
                     {
-                        case 0x200:
+                        case Def.MASK_XX:
                             m_DataArray[i].Text = "XX";
                             break;
-                        case 0x300:
+                        case Def.MASK_XX | Def.MASK_S:
                             m_DataArray[i].Text = "**";
                             break;
                         default:
@@ -157,7 +157,7 @@ namespace ViCSiM
             {
                 try
                 {
-                    byte b = Convert.ToByte(str, 16);
+                    Convert.ToByte(str, 16);
                 }
                 catch (Exception)
                 {
@@ -168,13 +168,13 @@ namespace ViCSiM
 
         /// <summary>
         /// Index 1 picks the master frame list and any other index the slave list, but only for
-        /// channels 2 and up; channels 0 and 1 always use the CAN list.
+        /// LIN channels; CAN channels always use the CAN list.
         /// </summary>
         private void dirComboBox_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
             if (dirComboBox.SelectedIndex == 1)
             {
-                if (m_pkg.Ch < 2)
+                if (m_pkg.Ch < CCmnDef.LIN_CH)
                 {
                     typeComboBox.ItemsSource = CCmnDef.CAN_FRAME_TYPE;
                 }
@@ -185,7 +185,7 @@ namespace ViCSiM
             }
             else
             {
-                if (m_pkg.Ch < 2)
+                if (m_pkg.Ch < CCmnDef.LIN_CH)
                 {
                     typeComboBox.ItemsSource = CCmnDef.CAN_FRAME_TYPE;
                 }
@@ -203,13 +203,13 @@ namespace ViCSiM
         }
 
         /// <summary>
-        /// Channels below 2 take CAN settings (selectable standard/extended ID, DLC may be 0, no
-        /// checksum row); higher channels take LIN settings with ID format fixed at index 2, DLC at
+        /// CAN channels take CAN settings (selectable standard/extended ID, DLC may be 0, no
+        /// checksum row); LIN channels take LIN settings with ID format fixed at index 2, DLC at
         /// least 1 and the checksum row shown.
         /// </summary>
         private void chComboBox_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
-            if (chComboBox.SelectedIndex < 2)
+            if (chComboBox.SelectedIndex < CCmnDef.LIN_CH)
             {
                 typeComboBox.ItemsSource = CCmnDef.CAN_FRAME_TYPE;
                 // SelectedIndex is set before ItemsSource here but after it in the LIN branch;
@@ -264,7 +264,7 @@ namespace ViCSiM
 
             this.checkDontCare();
 
-            if (m_pkg.Ch >1)
+            if (m_pkg.Ch >= CCmnDef.LIN_CH)
             {
                 // The same direction/type pairs that allow don't-care bytes also get the full
                 // checksum list, defaulting to index 2; other frames get the short list,
@@ -300,7 +300,7 @@ namespace ViCSiM
                 // and commits its text before being disabled; focus ends on the ID box.
                 m_DataArray[i].Focus();
                 // On CAN only type 0 allows data; on LIN every type does.
-                if (((m_pkg.Type == 0) && (m_pkg.Ch < 2)) || (m_pkg.Ch > 1))
+                if (((m_pkg.Type == 0) && (m_pkg.Ch < CCmnDef.LIN_CH)) || (m_pkg.Ch >= CCmnDef.LIN_CH))
                 {
                     m_DataArray[i].IsEnabled = fEnable[i];
                 }
@@ -352,9 +352,9 @@ namespace ViCSiM
                         if ((m_DataArray[i].Text == "X") || (m_DataArray[i].Text == "XX"))
                         {
                             m_pkg.Data[i] = 0x00;
-                            // 0x2FF marks a don't-care byte: bit 0x200 plus all eight bit-mask
+                            // A don't-care byte is marked with XX plus all eight bit-mask
                             // bits.
-                            m_pkg.DataMask[i] = 0x2FF;
+                            m_pkg.DataMask[i] = Def.MASK_XX | Def.MASK_RXXOR;
                         }
                     }
                 }
@@ -365,12 +365,12 @@ namespace ViCSiM
                 {
                     for (int i = 0; i < 8; i++)
                     {
-                        switch(m_pkg.DataMask[i] & 0x300)
+                        switch(m_pkg.DataMask[i] & (Def.MASK_XX | Def.MASK_S))
                         {
-                            case 0x200:
+                            case Def.MASK_XX:
                                 m_DataArray[i].Text = "XX";
                                 break;
-                            case 0x300:
+                            case Def.MASK_XX | Def.MASK_S:
                                 m_DataArray[i].Text = "**";
                                 break;
                             default:
@@ -451,7 +451,7 @@ namespace ViCSiM
             byte val;
             bool fDontCare=false;
 
-            if (m_pkg.Ch < 2)
+            if (m_pkg.Ch < CCmnDef.LIN_CH)
             {
                 if (m_pkg.Dir == 0)
                 {
@@ -487,7 +487,7 @@ namespace ViCSiM
             }
 
             // Rebuilds Data and DataMask from all eight boxes, not just the edited one. "*" keeps
-            // the existing mask bits and only adds 0x300.
+            // the existing mask bits and only adds the XX and S bits.
             for(int i=0; i<8; i++)
             {
                 String str = m_DataArray[i].Text;
@@ -495,11 +495,11 @@ namespace ViCSiM
                 if ((str == "X") || (str == "XX"))
                 {
                     m_pkg.Data[i] = 0x00;
-                    m_pkg.DataMask[i] = 0x2FF;
+                    m_pkg.DataMask[i] = Def.MASK_XX | Def.MASK_RXXOR;
                 }
                 else if ((str == "*") || (str == "**"))
                 {
-                    m_pkg.DataMask[i] |= 0x300;
+                    m_pkg.DataMask[i] |= Def.MASK_XX | Def.MASK_S;
                 }
                 else
                 {
@@ -543,7 +543,7 @@ namespace ViCSiM
         {
             DontCare = false;
 
-            if (m_pkg.Ch < 2)
+            if (m_pkg.Ch < CCmnDef.LIN_CH)
             {
                 if (m_pkg.Dir == 0)
                 {
