@@ -215,10 +215,10 @@ namespace ViCSiM
 			if (cmdArgs.Length > 1)
 			{
 				// Only the first command-line argument is looked at.
-				string filename = cmdArgs[1].ToString();
+				string filename = cmdArgs[1];
 				if (filename.EndsWith(".spj2"))
 				{
-					CCmnDef.SelectMode = (byte)1; //シミュレータ		
+					CCmnDef.SelectMode = (byte)CCmnDef.Mode.Simulation; //シミュレータ		
 					user_SimProjectFile = filename;
 					// Mode and project path are set first. The null sender then skips the save
 					// prompt and loads that file directly.
@@ -226,19 +226,19 @@ namespace ViCSiM
 				}
 				else if (filename.EndsWith(".mpj2"))
 				{
-					CCmnDef.SelectMode = (byte)2; //モニタ
+					CCmnDef.SelectMode = (byte)CCmnDef.Mode.Monitor; //モニタ
 					user_MonProjectFile = filename;
 					modeToolStripMenuItem_Click(null, new EventArgs());     // 始まるとき ファイルを開く まで飛ぶ
 				}
 				else if (filename.EndsWith(".spj"))
 				{
-					CCmnDef.SelectMode = (byte)1; //シミュレータ		
+					CCmnDef.SelectMode = (byte)CCmnDef.Mode.Simulation; //シミュレータ		
 					user_SimProjectFile = filename;
 					modeToolStripMenuItem_Click(null, new EventArgs());		// 始まるとき ファイルを開く まで飛ぶ
 				}
 				else if (filename.EndsWith(".mpj"))
 				{
-					CCmnDef.SelectMode = (byte)2; //モニタ
+					CCmnDef.SelectMode = (byte)CCmnDef.Mode.Monitor; //モニタ
 					user_MonProjectFile = filename;
 					modeToolStripMenuItem_Click(null, new EventArgs()); // 始まるとき ファイルを開く まで飛ぶ
 				}
@@ -323,7 +323,7 @@ namespace ViCSiM
 				Settings.Default.Save();
 
 				//シミュレーション時は配置を保存する
-				if (CCmnDef.SelectMode == 1 && saveDock)
+				if (CCmnDef.SelectMode == (byte)CCmnDef.Mode.Simulation && saveDock)
 				{
 					dockPanel1.SaveAsXml(m_DockPanelFile);
 				}
@@ -341,7 +341,7 @@ namespace ViCSiM
 					}
 					else if (result == DialogResult.Yes)
 					{
-						if (1 == CCmnDef.SelectMode)
+						if ((byte)CCmnDef.Mode.Simulation == CCmnDef.SelectMode)
 						{
 							if (!SaveEnvSetting(user_SimProjectFile, out user_SimProjectFile))
 							{
@@ -498,7 +498,7 @@ namespace ViCSiM
 			if (sender != null)
 			{
 				string openFile = user_SimProjectFile;
-				if (2 == CCmnDef.SelectMode) openFile = user_MonProjectFile;
+				if ((byte)CCmnDef.Mode.Monitor == CCmnDef.SelectMode) openFile = user_MonProjectFile;
 				else dockPanel1.SaveAsXml(m_DockPanelFile);
 
 				if (CCmnDef.PROJFS == CCmnDef.Status.Updated)	// プロジェクト情報に変更がある場合は確認メッセージを表示
@@ -548,7 +548,7 @@ namespace ViCSiM
 			if (user_SimProjectFile == null) user_SimProjectFile = simProjecFile;
 			if (user_MonProjectFile == null) user_MonProjectFile = monProjecFile;
 			bool fIsCom;
-			if (CCmnDef.SelectMode == 1)
+			if (CCmnDef.SelectMode == (byte)CCmnDef.Mode.Simulation)
 			{
 				//シミュレータ				
 				fIsCom = m_UsbCtrl.fIsCom;
@@ -629,7 +629,7 @@ namespace ViCSiM
 			}
 			else
 			{
-				if (CCmnDef.SelectMode == 1) simulationToolStripMenuItem.Checked = true;
+				if (CCmnDef.SelectMode == (byte)CCmnDef.Mode.Simulation) simulationToolStripMenuItem.Checked = true;
 				else simulationToolStripMenuItem.Checked = false;
 			}
 			monitorToolStripMenuItem.Checked = !(simulationToolStripMenuItem.Checked);
@@ -645,9 +645,8 @@ namespace ViCSiM
 			}
 			else
 			{
-				// 240 is the success code for every device command in this file. Device settings
-				// are sent only after the mode command is accepted.
-				if (240 != m_UsbCtrl.SendModeCommand(m_UsbCtrl.Mode))
+				// Device settings are sent only after the mode command is accepted.
+				if (CBULIB_APL.CM_LIB_RSP_NOMAL != m_UsbCtrl.SendModeCommand(m_UsbCtrl.Mode))
 				{
 					this.Cursor = Cursors.Default;
 					startToolStripButton.Visible = false;
@@ -780,7 +779,7 @@ namespace ViCSiM
 		private void newToolStripButton_Click(object sender, EventArgs e)
 		{
 			string openFile = user_SimProjectFile;
-			if (2 == CCmnDef.SelectMode) openFile = user_MonProjectFile;
+			if ((byte)CCmnDef.Mode.Monitor == CCmnDef.SelectMode) openFile = user_MonProjectFile;
 
 			if (CCmnDef.PROJFS == CCmnDef.Status.Updated)   // プロジェクト情報に変更がある場合は確認メッセージを表示
 			{
@@ -804,7 +803,7 @@ namespace ViCSiM
 			saveFileDialog1.InitialDirectory = m_EnvSettings.WorkDirectory;
 			saveFileDialog1.CheckPathExists = true;
 			saveFileDialog1.Title = CMultiLang.GetCultureString("TITLE_DLG_NEW");
-			if (2 == CCmnDef.SelectMode)	// モニタ
+			if ((byte)CCmnDef.Mode.Monitor == CCmnDef.SelectMode)	// モニタ
 			{
 				saveFileDialog1.Filter = CMultiLang.GetCultureString("FILEDLG_FILTER_MON_PRJ_II");
             }
@@ -820,7 +819,7 @@ namespace ViCSiM
 				// clear.
 				m_EnvSettings = null;
 				string newFilename = saveFileDialog1.FileName;
-				if (2 == CCmnDef.SelectMode) user_MonProjectFile = newFilename;
+				if ((byte)CCmnDef.Mode.Monitor == CCmnDef.SelectMode) user_MonProjectFile = newFilename;
 				else user_SimProjectFile = newFilename;
 				
 				SaveEnvSetting(newFilename, out newFilename);
@@ -833,7 +832,7 @@ namespace ViCSiM
 		private void openToolStripButton_Click(object sender, EventArgs e)
 		{
 			string openFile = user_SimProjectFile;
-			if (2 == CCmnDef.SelectMode) openFile = user_MonProjectFile;
+			if ((byte)CCmnDef.Mode.Monitor == CCmnDef.SelectMode) openFile = user_MonProjectFile;
 
 			if (CCmnDef.PROJFS == CCmnDef.Status.Updated)	// プロジェクト情報に変更がある場合は確認メッセージを表示
 			{
@@ -845,7 +844,7 @@ namespace ViCSiM
 				}
 				else if (result == DialogResult.Yes)
 				{
-					if (2 == CCmnDef.SelectMode)
+					if ((byte)CCmnDef.Mode.Monitor == CCmnDef.SelectMode)
 					{
 						SaveEnvSetting(openFile, out user_MonProjectFile);
 						ShowFileName(CCmnDef.Mode.Monitor, user_MonProjectFile);
@@ -866,7 +865,7 @@ namespace ViCSiM
 			openFileDialog1.InitialDirectory = m_EnvSettings.WorkDirectory;
 			openFileDialog1.CheckPathExists = true;
 			openFileDialog1.Title = CMultiLang.GetCultureString("TITLE_DLG_OPEN");
-			if (2 == CCmnDef.SelectMode)	// モニタ
+			if ((byte)CCmnDef.Mode.Monitor == CCmnDef.SelectMode)	// モニタ
 			{
 				openFileDialog1.Filter = CMultiLang.GetCultureString("FILEDLG_FILTER_MON_PRJ");
             }
@@ -905,12 +904,12 @@ namespace ViCSiM
 
 						filename = newFilename;
 						m_EnvSettings.WorkDirectory = Path.GetDirectoryName(filename);
-						m_EnvSettings.EnvVer = 2.00m;
+						m_EnvSettings.EnvVer = CEnvSettings.ENV_VERSION_VICSIM_II;
 						SaveEnvSetting(filename, out filename);
 						this.Cursor = Cursors.Default;
 					}
 
-					if (2 == CCmnDef.SelectMode)	// モニタ
+					if ((byte)CCmnDef.Mode.Monitor == CCmnDef.SelectMode)	// モニタ
 					{
 						user_MonProjectFile = filename;
 						ShowFileName(CCmnDef.Mode.Monitor, user_MonProjectFile);
@@ -930,7 +929,7 @@ namespace ViCSiM
 		private void oversaveToolStripMenuItem_Click(object sender, EventArgs e)
 		{
 			Cursor = Cursors.WaitCursor;
-			if (2 == CCmnDef.SelectMode)	// モニタ
+			if ((byte)CCmnDef.Mode.Monitor == CCmnDef.SelectMode)	// モニタ
 			{
 				SaveEnvSetting(user_MonProjectFile, out user_MonProjectFile);
 				ShowFileName(CCmnDef.Mode.Monitor, user_MonProjectFile);
@@ -950,7 +949,7 @@ namespace ViCSiM
 			saveFileDialog1.InitialDirectory = m_EnvSettings.WorkDirectory;
 			saveFileDialog1.CheckPathExists = true;
 			saveFileDialog1.Title = CMultiLang.GetCultureString("TITLE_DLG_SAVE");
-			if (2 == CCmnDef.SelectMode)	// モニタ
+			if ((byte)CCmnDef.Mode.Monitor == CCmnDef.SelectMode)	// モニタ
 			{
 				saveFileDialog1.Filter = CMultiLang.GetCultureString("FILEDLG_FILTER_MON_PRJ_II");
             }
@@ -965,7 +964,7 @@ namespace ViCSiM
 				m_EnvSettings.WorkDirectory = Path.GetDirectoryName(filename);
 				// Marking the settings as the current version keeps SaveEnvSetting from asking
 				// about the old format.
-				m_EnvSettings.EnvVer = 2.00m;
+				m_EnvSettings.EnvVer = CEnvSettings.ENV_VERSION_VICSIM_II;
 				SaveEnvSetting(filename, out filename);
 
 				if (m_UsbCtrl.Mode == 0)
@@ -988,7 +987,7 @@ namespace ViCSiM
 		private void displayToolStripMenuItem_Click(object sender, EventArgs e)
 		{
 			string filename = CMultiLang.GetCultureString("MSG_CURRENT_PROJECT") + Environment.NewLine + Environment.NewLine;
-			if (2 == CCmnDef.SelectMode)	// モニタ
+			if ((byte)CCmnDef.Mode.Monitor == CCmnDef.SelectMode)	// モニタ
 			{
 				filename += user_MonProjectFile + Environment.NewLine;
 			}
@@ -1009,27 +1008,27 @@ namespace ViCSiM
 				return;
 			}
 
-			// Start protocol: save fError, preset it to true and ErrorNo to 240, then send
-			// WM_CYCLIC_START synchronously. A child form that fails leaves a different ErrorNo,
-			// and the next form is started only while ErrorNo is still 240. The order is monitor,
-			// simulator, then frame.
-			bool fAvgFlgExt = CCmnDef.fError;	//このフラグはメッセージで使用されえるかもしれないので
+			// Start protocol: save fError, preset it to true and ErrorNo to CM_LIB_RSP_NOMAL, then
+			// send WM_CYCLIC_START synchronously. A child form that fails leaves a different
+			// ErrorNo, and the next form is started only while ErrorNo is still CM_LIB_RSP_NOMAL.
+			// The order is monitor, simulator, then frame.
+			bool fErrorSaved = CCmnDef.fError;	//このフラグはメッセージで使用されえるかもしれないので
 			CCmnDef.fError = true;				//エラー発生しない想定で実施(☆)
-			CCmnDef.ErrorNo = 240;
+			CCmnDef.ErrorNo = CBULIB_APL.CM_LIB_RSP_NOMAL;
 
 			if (!viewMonToolStripMenuItem.Checked)
 			{
 				viewMonToolStripMenuItem_Click(null, null);
 			}
 			CCmnDef.SendMsg(m_FormMon.Handle.ToInt32(), WM_CYCLIC_START);	// m_fError,m_intErrorについて次の手前で参照されることを想定
-			if (240 == CCmnDef.ErrorNo)
+			if (CBULIB_APL.CM_LIB_RSP_NOMAL == CCmnDef.ErrorNo)
 			{
 				if (!viewSimulationToolStripMenuItem.Checked)
 				{
 					viewSimulationToolStripMenuItem_Click(null, null);
 				}
 				CCmnDef.SendMsg(m_FormSim.Handle.ToInt32(), WM_CYCLIC_START);
-				if (240 == CCmnDef.ErrorNo)
+				if (CBULIB_APL.CM_LIB_RSP_NOMAL == CCmnDef.ErrorNo)
 				{
 					if (!viewFrameToolStripMenuItem.Checked)
 					{
@@ -1038,7 +1037,7 @@ namespace ViCSiM
 					CCmnDef.SendMsg(m_FormFrame.Handle.ToInt32(), WM_CYCLIC_START);
 				}
 			}
-			if (240 == CCmnDef.ErrorNo)
+			if (CBULIB_APL.CM_LIB_RSP_NOMAL == CCmnDef.ErrorNo)
 			{
 				startToolStripButton.Enabled = false;
 				stopToolStripButton.Enabled = true;
@@ -1050,15 +1049,15 @@ namespace ViCSiM
 			}
 			// fError is restored on every path, including the error path, so callers see the value
 			// it had before the start.
-			CCmnDef.fError = fAvgFlgExt;	//内容の復元(☆)
+			CCmnDef.fError = fErrorSaved;	//内容の復元(☆)
 		}
 
 		private void stopToolStripButton_Click(object sender, EventArgs e)
 		{
 			// m_fError,m_intErrorについて次の手前で参照されることを想定
-			bool fAvgFlgExt = CCmnDef.fError;	//このフラグはメッセージで使用されえるかもしれないので
+			bool fErrorSaved = CCmnDef.fError;	//このフラグはメッセージで使用されえるかもしれないので
 			CCmnDef.fError = true;				//エラー発生しない想定で実施(☆)
-			CCmnDef.ErrorNo = 240;
+			CCmnDef.ErrorNo = CBULIB_APL.CM_LIB_RSP_NOMAL;
 
 			if ((null != m_FormFrame) && !m_FormFrame.IsDisposed)
 			{
@@ -1075,7 +1074,7 @@ namespace ViCSiM
 
 			startToolStripButton.Enabled = true;
 			stopToolStripButton.Enabled = false;
-			CCmnDef.fError = fAvgFlgExt;	//内容の復元(☆)
+			CCmnDef.fError = fErrorSaved;	//内容の復元(☆)
 		}
 
 		private void redoToolStripButton_Click(object sender, EventArgs e)
@@ -1217,11 +1216,9 @@ namespace ViCSiM
 					break;
 
 				case WM_FORMMON_SETSTATUS:
-					CCmnDef.ERROR_MSG errMsg = new CCmnDef.ERROR_MSG();
-					Type type = errMsg.GetType();
 					// lParam is marshalled into an ERROR_MSG structure, so the sender must pass
 					// that layout.
-					errMsg = (CCmnDef.ERROR_MSG)m.GetLParam(type);
+					CCmnDef.ERROR_MSG errMsg = (CCmnDef.ERROR_MSG)m.GetLParam(typeof(CCmnDef.ERROR_MSG));
 
 					toolStripStatusLabel1.ForeColor = Color.Red;
 					toolStripStatusLabel1.Text = errMsg.lpData;
@@ -1407,7 +1404,7 @@ namespace ViCSiM
 			// just read.
 			if (CEnvSettings.RestoreEnvSetting(filename, ref m_EnvVer, out m_EnvSettings))
 			{
-				if (2.00m == m_EnvVer)	// 復元したファイルバージョンが最新
+				if (CEnvSettings.ENV_VERSION_VICSIM_II == m_EnvVer)	// 復元したファイルバージョンが最新
 				{
 					m_DeviceSetting = m_EnvSettings.DeviceSetting;
 					m_TriggerSetting = m_EnvSettings.TriggerSetting;
@@ -1419,7 +1416,7 @@ namespace ViCSiM
 					oversaveToolStripMenuItem.Enabled = true;		// 上書き保存 有効化
 					saveToolStripButton.Enabled = true;
 				}
-				else if (1.00m == m_EnvVer) // 古いファイルバージョン
+				else if (CEnvSettings.ENV_VERSION_VICSIM == m_EnvVer) // 古いファイルバージョン
 				{
 					m_DeviceSetting = m_EnvSettings.DeviceSetting;
 					m_TriggerSetting = m_EnvSettings.TriggerSetting;
@@ -1440,7 +1437,7 @@ namespace ViCSiM
 					}
 				}
 				// 環境設定に依存する設定 
-				autoToolStripMenuItem.Checked = System.Convert.ToBoolean(m_EnvSettings.IsAutoToolStripMenuItem);
+				autoToolStripMenuItem.Checked = m_EnvSettings.IsAutoToolStripMenuItem;
 			}
 			else if (-1 == m_EnvVer)	// 読み込みエラー
 			{
@@ -1449,7 +1446,7 @@ namespace ViCSiM
 				CCmnDef.NOTIFIER.Show(CMultiLang.GetCultureString("TITLE_APP"), mess, 500, 3000, 500);
 				// A read error falls back to the default project for the current mode, writing a
 				// fresh one when it does not exist.
-				if (1 == CCmnDef.SelectMode)	// シミュレータ
+				if ((byte)CCmnDef.Mode.Simulation == CCmnDef.SelectMode)	// シミュレータ
 				{
 					user_SimProjectFile = m_AppDataPath + @"\default.spj2";
 					if (File.Exists(user_SimProjectFile)) RestoreEnvSetting(user_SimProjectFile);
@@ -1471,7 +1468,7 @@ namespace ViCSiM
 				}
 				// Forced to the current version so the project counts as loaded and is saved on
 				// close.
-				m_EnvVer = 2.00m;
+				m_EnvVer = CEnvSettings.ENV_VERSION_VICSIM_II;
 				CenterToScreen();
 			}
 			else if (-2 == m_EnvVer)	// 旧バージョン. 起動できない環境設定ファイル
@@ -1484,7 +1481,7 @@ namespace ViCSiM
 				// For -2 and -3 the same file is overwritten in the current format once the user
 				// agrees.
 				SaveEnvSetting(filename, out filename);
-				m_EnvVer = 2.00m;
+				m_EnvVer = CEnvSettings.ENV_VERSION_VICSIM_II;
 				CenterToScreen();
 			}
 			else if (-3 == m_EnvVer)	// 復元がうまく機能しないxmlファイル
@@ -1495,7 +1492,7 @@ namespace ViCSiM
 					return false;
 				}
 				SaveEnvSetting(filename, out filename);
-				m_EnvVer = 2.00m;
+				m_EnvVer = CEnvSettings.ENV_VERSION_VICSIM_II;
 				CenterToScreen();
 			}
 			else
@@ -1520,7 +1517,7 @@ namespace ViCSiM
 			}
 			else
 			{
-				if ((1.00m) == envSettings.EnvVer || Path.GetExtension(filename) == ".spj" || Path.GetExtension(filename) == ".mpj")	// 旧バージョンファイル形式で保存
+				if (CEnvSettings.ENV_VERSION_VICSIM == envSettings.EnvVer || Path.GetExtension(filename) == ".spj" || Path.GetExtension(filename) == ".mpj")	// 旧バージョンファイル形式で保存
 				{
 					if (DialogResult.Yes != MessageBox.Show(this, CMultiLang.GetCultureString("MSG_OLD_PRJ_FILE"), CMultiLang.GetCultureString("TITLE_PRJ_SAVE"), MessageBoxButtons.YesNo, MessageBoxIcon.Question))
 					{
@@ -1649,7 +1646,7 @@ namespace ViCSiM
 			{
 				//ボーレート値を送信
 				ret = m_UsbCtrl.SendComCommand((byte)ch, m_DeviceSetting.CanSetting[(int)ch], m_UsbCtrl.Mode);
-				if (ret != 240)
+				if (ret != CBULIB_APL.CM_LIB_RSP_NOMAL)
 				{
 					CCmnDef.DispErrorMessage(ret, MessageBoxButtons.OK, this);
 					toolStripStatusLabel2.Text = CMultiLang.GetCultureString("STATUS_OFFLINE");
@@ -1671,7 +1668,7 @@ namespace ViCSiM
 			{
 				//ボーレート値を送信
 				ret = m_UsbCtrl.SendComCommand((byte)ch, m_DeviceSetting.LinSetting[(int)ch]);
-				if (ret != 240)
+				if (ret != CBULIB_APL.CM_LIB_RSP_NOMAL)
 				{
 					CCmnDef.DispErrorMessage(ret, MessageBoxButtons.OK, this);
 					m_FwVer = CMultiLang.GetCultureString(CCmnDef.GetResStr(ret));
@@ -1679,9 +1676,9 @@ namespace ViCSiM
 					break;
 				}
 				if (String.Empty != strLIN) strLIN += " / ";
-				// LIN names use CH_TYPE entries 2 and 3. The label ends as "CAN0 / CAN1 | LIN0 /
-				// LIN1", each part a channel name and baud rate.
-				strLIN += CCmnDef.CH_TYPE[(int)ch + 2] + ":" + CLinSetting.BAUDRATE[(int)m_DeviceSetting.LinSetting[(int)ch].baudrate];
+				// LIN names use the CH_TYPE entries from LIN_CH on. The label ends as "CAN0 / CAN1 |
+				// LIN0 / LIN1", each part a channel name and baud rate.
+				strLIN += CCmnDef.CH_TYPE[(int)ch + CCmnDef.LIN_CH] + ":" + CLinSetting.BAUDRATE[(int)m_DeviceSetting.LinSetting[(int)ch].baudrate];
 			}
 
 			if (String.Empty == strLIN)
@@ -1702,7 +1699,7 @@ namespace ViCSiM
 				for (uint idNo = 0; idNo < 10; idNo++)
 				{
 					ret = m_UsbCtrl.SendIdFilterCommand((byte)ch, (byte)idNo, m_DeviceSetting.CanSetting[(int)ch].filter.idFilter[(int)idNo]);
-					if (ret != 240)
+					if (ret != CBULIB_APL.CM_LIB_RSP_NOMAL)
 					{
 						CCmnDef.DispErrorMessage(ret, MessageBoxButtons.OK, this);
 						isSendError = true;
@@ -1718,7 +1715,7 @@ namespace ViCSiM
 				for (uint mskNo = 0; mskNo < 2; mskNo++)
 				{
 					ret = m_UsbCtrl.SendMaskFilterCommand((byte)ch, mskNo, m_DeviceSetting.CanSetting[(int)ch].filter.maskFilter[(int)mskNo]);
-					if (ret != 240)
+					if (ret != CBULIB_APL.CM_LIB_RSP_NOMAL)
 					{
 						CCmnDef.DispErrorMessage(ret, MessageBoxButtons.OK, this);
 						isSendError = true;
@@ -1737,7 +1734,7 @@ namespace ViCSiM
 					pram = (byte)(1 + Convert.ToByte(m_DeviceSetting.CanSetting[(int)ch].filter.isIdMode));
 
 				ret = m_UsbCtrl.SendFilterCommand((byte)ch, pram);
-				if (ret != 240)
+				if (ret != CBULIB_APL.CM_LIB_RSP_NOMAL)
 				{
 					CCmnDef.DispErrorMessage(ret, MessageBoxButtons.OK, this);
 					isSendError = true;
@@ -1754,7 +1751,7 @@ namespace ViCSiM
 					for (uint idNo = 0; idNo < 10; idNo++)
 					{
 						ret = m_UsbCtrl.SendIdFilterCommand((byte)ch, (byte)idNo, m_DeviceSetting.LinSetting[(int)ch].filter.idFilter[(int)idNo]);
-						if (ret != 240)
+						if (ret != CBULIB_APL.CM_LIB_RSP_NOMAL)
 						{
 							CCmnDef.DispErrorMessage(ret, MessageBoxButtons.OK, this);
 							isSendError = true;
@@ -1768,7 +1765,7 @@ namespace ViCSiM
 
 					// LIN マスクフィルタ値を送信
 					ret = m_UsbCtrl.SendMaskFilterCommand((byte)ch, m_DeviceSetting.LinSetting[(int)ch].filter.maskFilter);
-					if (ret != 240)
+					if (ret != CBULIB_APL.CM_LIB_RSP_NOMAL)
 					{
 						CCmnDef.DispErrorMessage(ret, MessageBoxButtons.OK, this);
 						isSendError = true;
@@ -1780,10 +1777,10 @@ namespace ViCSiM
 					if (m_DeviceSetting.LinSetting[(int)ch].filter.isOn)
 						pram = (byte)(1 + Convert.ToByte(m_DeviceSetting.LinSetting[(int)ch].filter.isIdMode));
 
-					// The filter-enable command addresses LIN channels as 2 and 3, after the two
+					// The filter-enable command addresses LIN channels from LIN_CH on, after the two
 					// CAN channels.
-					ret = m_UsbCtrl.SendFilterCommand((byte)(ch + 2), pram);
-					if (ret != 240)
+					ret = m_UsbCtrl.SendFilterCommand((byte)(ch + CCmnDef.LIN_CH), pram);
+					if (ret != CBULIB_APL.CM_LIB_RSP_NOMAL)
 					{
 						CCmnDef.DispErrorMessage(ret, MessageBoxButtons.OK, this);
 						isSendError = true;
@@ -1858,9 +1855,9 @@ namespace ViCSiM
 		private bool MonRun()
 		{
 			bool fRes = true;
-			bool fAvgFlgExt = CCmnDef.fError;	//このフラグはメッセージで使用されえるかもしれないので
+			bool fErrorSaved = CCmnDef.fError;	//このフラグはメッセージで使用されえるかもしれないので
 			CCmnDef.fError = true;				//エラー発生しない想定で実施(☆)
-			CCmnDef.ErrorNo = 240;
+			CCmnDef.ErrorNo = CBULIB_APL.CM_LIB_RSP_NOMAL;
 
 			// Same start protocol as the start button, but only the monitor form is started.
 			if (!viewMonToolStripMenuItem.Checked)
@@ -1869,13 +1866,13 @@ namespace ViCSiM
 			}
 			CCmnDef.SendMsg(m_FormMon.Handle.ToInt32(), WM_CYCLIC_START);	// m_fError,m_intErrorについて次の手前で参照されることを想定
 
-			if (240 != CCmnDef.ErrorNo)
+			if (CBULIB_APL.CM_LIB_RSP_NOMAL != CCmnDef.ErrorNo)
 			{
 				CCmnDef.fError = false;		//エラーメッセージ表示時（実際にはここにくることないが）
 				CCmnDef.DispErrorMessage(CCmnDef.ErrorNo, MessageBoxButtons.OK, this);
 				fRes = false;
 			}
-			CCmnDef.fError = fAvgFlgExt;	//内容の復元(☆)
+			CCmnDef.fError = fErrorSaved;	//内容の復元(☆)
 
 			return fRes;
 		}
