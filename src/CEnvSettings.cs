@@ -97,7 +97,7 @@ namespace ViCSiM
 				line = reader.ReadLine();	//１行目 プロジェクトID+EnvVer
 				line = reader.ReadLine();	//２行目 Comment
 				line = reader.ReadLine();	//３行目 EnvVer
-reader.Close();
+				reader.Close();
 			}
 			catch
 			{
@@ -193,7 +193,7 @@ reader.Close();
 			try
 			{
 				/* デシリアライズ */
-				CEnvSettings readEnv = (CEnvSettings)serializer.Deserialize( filestream );
+				serializer.Deserialize( filestream );
 				filestream.Close();
 				return true;
 			}

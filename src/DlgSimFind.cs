@@ -277,27 +277,27 @@ namespace ViCSiM
                     e.Value = (resIdxList[e.RowIndex]+1);
                     break;
                 case Col.Ch:    // チャネル
-                    e.Value = CCmnDef.CH_TYPE[(Byte)simData.Ch];
+                    e.Value = CCmnDef.CH_TYPE[simData.Ch];
                     break;
                 case Col.Dir:   // 送受信方向
-                    e.Value = CCmnDef.DIR_TYPE[(Byte)simData.Dir];
+                    e.Value = CCmnDef.DIR_TYPE[simData.Dir];
                     break;
                 case Col.Type:  // フレームタイプ
                     // Channels numbered below CCmnDef.CH.LIN are treated as CAN, the rest as LIN;
                     // LIN type names depend on direction, master for TX and slave for RX.
                     if (simData.Ch < (Byte)CCmnDef.CH.LIN)
                     {
-                        e.Value = CCmnDef.CAN_FRAME_TYPE[(Byte)simData.Type];
+                        e.Value = CCmnDef.CAN_FRAME_TYPE[simData.Type];
                     }
                     else
                     {
                         if (simData.Dir == (Byte)CCmnDef.DIR.TX)
                         {
-                            e.Value = CCmnDef.MASTER_SHORT_TYPE[(Byte)simData.Type];
+                            e.Value = CCmnDef.MASTER_SHORT_TYPE[simData.Type];
                         }
                         else
                         {
-                            e.Value = CCmnDef.SLAVE_SHORT_TYPE[(Byte)simData.Type];
+                            e.Value = CCmnDef.SLAVE_SHORT_TYPE[simData.Type];
                         }
                     }
                     break;
@@ -325,16 +325,16 @@ namespace ViCSiM
                     if (((simData.Ch < (Byte)CCmnDef.CH.LIN) && (simData.Type == 0))
                         || (simData.Ch >= (Byte)CCmnDef.CH.LIN))
                     {
-                        // Shows Dlc bytes, each followed by a space; mask bits 0x300 decide the
-                        // text: 0x200 gives "XX", 0x300 gives "**", anything else the hex value.
-                        // Example: Dlc 2, Data {0x1A, 0x05}, masks {0, 0x200} gives "1A XX ". Data
-                        // and DataMask must hold at least Dlc entries.
+                        // Shows Dlc bytes, each followed by a space; the XX and S mask bits decide
+                        // the text: XX alone gives "XX", both give "**", anything else the hex
+                        // value. Example: Dlc 2, Data {0x1A, 0x05}, masks {0, 0x200} gives
+                        // "1A XX ". Data and DataMask must hold at least Dlc entries.
                         for (int i = simData.Dlc, j = 0; i > 0; i--, j++)
                         {
-                            switch (simData.DataMask[j] & 0x300)
+                            switch (simData.DataMask[j] & (Def.MASK_XX | Def.MASK_S))
                             {
-                                case 0x200: value = value + "XX" + ' '; break;
-                                case 0x300: value = value + "**" + ' '; break;
+                                case Def.MASK_XX: value = value + "XX" + ' '; break;
+                                case Def.MASK_XX | Def.MASK_S: value = value + "**" + ' '; break;
                                 default: value = value + simData.Data[j].ToString("X2") + ' '; break;
                             }
                         }
@@ -345,7 +345,7 @@ namespace ViCSiM
                     if (simData.Ch >= (Byte)CCmnDef.CH.LIN)
                     {
                         // The CS column is filled for LIN channels only.
-                        e.Value = CCmnDef.ST_CS_TYPE[(Byte)simData.CsType];
+                        e.Value = CCmnDef.ST_CS_TYPE[simData.CsType];
                     }
                     else
                     {

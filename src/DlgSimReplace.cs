@@ -373,14 +373,14 @@ namespace ViCSiM
         }
 
         /// <summary>
-        /// True for Ch below 2 with Dir 0, or for Ch 2 and above with the Dir/Type pairs (1,0) and
+        /// True for a CAN channel with Dir 0, or for a LIN channel with the Dir/Type pairs (1,0) and
         /// (0,1), which are the same pairs that offer ALL_CS_TYPE. The result is passed to replace
         /// as maskMode.
         /// </summary>
         private bool checkDontCare(SimCond cond)
         {
             bool dc = false;
-            if (cond.Ch < 2)
+            if (cond.Ch < CCmnDef.LIN_CH)
             {
                 if (cond.Dir == 0)
                 {

@@ -18,8 +18,7 @@ namespace ViCSiM
 
         /// <summary>
         /// Col, COL_NAME, COL_TEXT and COL_WIDTH are parallel by position. A new column needs an
-        /// entry in all four at the same place, and the loops over columns 4 to 12 assume Dir
-        /// through Label keep those indexes.
+        /// entry in all four at the same place.
         /// </summary>
         enum Col
         {
@@ -266,7 +265,7 @@ namespace ViCSiM
                     index = m_RunIndex;
                 }
 
-                LogSimControl(0, index, false);
+                LogSimControl((byte)CCmnDef.CTRL_MODE.Stop, index, false);
             }
 
             // 終了
@@ -387,9 +386,8 @@ namespace ViCSiM
                     dgv.DefaultCellStyle.SelectionBackColor = DGV_SIM_BACKCOLOR;
                     dgv.DefaultCellStyle.SelectionForeColor = CCmnDef.DGV_FORECOLOR;
 
-                    // Columns 4 to 12 are Dir through Label; No., B, L and E keep their own
-                    // styles.
-                    for (int i = 4; i <= 12; i++)
+                    // Only Dir through Label; No., B, L and E keep their own styles.
+                    for (int i = (int)Col.Dir; i <= (int)Col.Label; i++)
                     {
                         dgv[i, row].Style.Font = CCmnDef.DGV_BOLD_FONT;
                     }
@@ -400,7 +398,7 @@ namespace ViCSiM
                     dgv.DefaultCellStyle.SelectionForeColor = CCmnDef.DGV_SELECT_FORECOLOR;
                     if (m_RunIndex > -1)
                     {
-                        for (int i = 4; i <= 12; i++)
+                        for (int i = (int)Col.Dir; i <= (int)Col.Label; i++)
                         {
                             dgv[i, m_RunIndex].Style.Font = CCmnDef.DGV_FONT;
                         }
@@ -413,7 +411,7 @@ namespace ViCSiM
                 dgv.DefaultCellStyle.SelectionForeColor = CCmnDef.DGV_SELECT_FORECOLOR;
                 if (m_RunIndex > -1)
                 {
-                    for (int i = 4; i <= 12; i++)
+                    for (int i = (int)Col.Dir; i <= (int)Col.Label; i++)
                     {
                         dgv[i, m_RunIndex].Style.Font = CCmnDef.DGV_FONT;
                     }
@@ -1094,12 +1092,12 @@ namespace ViCSiM
             // ダイアログ表示
             if (DialogResult.OK == openFileDialog1.ShowDialog())
             {
-                // FilterIndex is one-based and m_ImportIndex is zero-based, so 2 is the third
+                // FilterIndex is one-based and m_ImportIndex is zero-based, so ASC is the third
                 // filter entry, the one that reads a CAN-DB file first.
                 m_ImportIndex = openFileDialog1.FilterIndex - 1;
                 string file = openFileDialog1.FileName;
 
-                if (m_ImportIndex == 2) // CAN-DBデータは読み込みはここで行う
+                if (m_ImportIndex == (int)CCmnDef.FILE_TYPE.ASC) // CAN-DBデータは読み込みはここで行う
                 {
                     LogConvert.Clear();
 
@@ -1341,17 +1339,17 @@ namespace ViCSiM
                             sb.Append(CCmnDef.LOG_SEP[fileType]);
                             sb.Append(string.Format("{0," + 12.ToString() + "}", string.Format("{0:F4}", wait)));
                             sb.Append(CCmnDef.LOG_SEP[fileType]);
-                            sb.Append(CCmnDef.CH_TYPE[(int)tmpSimData.Ch]);
+                            sb.Append(CCmnDef.CH_TYPE[tmpSimData.Ch]);
                             sb.Append(CCmnDef.LOG_SEP[fileType]);
-                            sb.Append(CCmnDef.DIR_TYPE[(int)tmpSimData.Dir]);
+                            sb.Append(CCmnDef.DIR_TYPE[tmpSimData.Dir]);
                             sb.Append(CCmnDef.LOG_SEP[fileType]);
-                            // Ch below 2 is CAN: LogType 0 or 1 picks the standard or extended ID
+                            // Ch below LIN_CH is CAN: LogType 0 or 1 picks the standard or extended ID
                             // according to fExId. LIN rows use LogType 2, and their type text
                             // comes from the master list when Dir is 1 and from the slave list
                             // otherwise.
-                            if (tmpSimData.Ch < 2)
+                            if (tmpSimData.Ch < CCmnDef.LIN_CH)
                             {
-                                sb.Append(CCmnDef.CAN_FRAME_TYPE[(int)tmpSimData.Type]);
+                                sb.Append(CCmnDef.CAN_FRAME_TYPE[tmpSimData.Type]);
                                 if (tmpSimData.fExId == true)
                                 {
                                     LogType = 1;
@@ -1366,11 +1364,11 @@ namespace ViCSiM
                                 LogType = 2;
                                 if (tmpSimData.Dir == 1)
                                 {
-                                    sb.Append(CCmnDef.MASTER_SHORT_TYPE[(int)tmpSimData.Type]);
+                                    sb.Append(CCmnDef.MASTER_SHORT_TYPE[tmpSimData.Type]);
                                 }
                                 else
                                 {
-                                    sb.Append(CCmnDef.SLAVE_SHORT_TYPE[(int)tmpSimData.Type]);
+                                    sb.Append(CCmnDef.SLAVE_SHORT_TYPE[tmpSimData.Type]);
                                 }
                             }
                             sb.Append(CCmnDef.LOG_SEP[fileType]);
@@ -1403,14 +1401,14 @@ namespace ViCSiM
                                 checksum = (byte)~checksum;
                                 sb.Append(checksum.ToString("X2"));
                                 sb.Append(CCmnDef.LOG_SEP[fileType]);
-                                sb.Append(CCmnDef.LIN_STATUS[0]);
+                                sb.Append(CCmnDef.LIN_STATUS[(int)CCmnDef.LIN_MODE.OK]);
                             }
                             sb.Append(Environment.NewLine);
                         }
                         else
                         {
                             // Vector形式用
-                            if (tmpSimData.Ch < 2)
+                            if (tmpSimData.Ch < CCmnDef.LIN_CH)
                             {
                                 sb.Append(String.Format("{0," + 12.ToString() + "}", string.Format("{0:F4}", absoluteTime)));
                                 sb.Append(" " + (tmpSimData.Ch + 1).ToString());
@@ -1427,7 +1425,7 @@ namespace ViCSiM
 
                                 // After the direction, remote frames end with r and no bytes. Data
                                 // frames end with d, the DLC and each byte in hex.
-                                sb.Append("                          " + CCmnDef.DIR_TYPE[(int)tmpSimData.Dir]);
+                                sb.Append("                          " + CCmnDef.DIR_TYPE[tmpSimData.Dir]);
 
                                 // リモート・フレーム
                                 if (tmpSimData.Type == (int)CCmnDef.CAN_FRAME.Remote)
@@ -1504,7 +1502,7 @@ namespace ViCSiM
             CCmnDef.StartingMon(m_EnvSettings.LogSettings.Option.fDuringRun);
 
             m_YellowIndex = m_RunIndex = -1;
-            if (LogSimControl(1, 0, true))
+            if (LogSimControl((byte)CCmnDef.CTRL_MODE.Run, 0, true))
             {
                 dataGridViewSim.CurrentCell = null;
 
@@ -1525,7 +1523,7 @@ namespace ViCSiM
             // Setting m_YellowIndex to the paused row lets the first poll clear that row's
             // highlight.
             m_YellowIndex = m_RunIndex;
-            if (LogSimControl(1, m_RunIndex, true))
+            if (LogSimControl((byte)CCmnDef.CTRL_MODE.Run, m_RunIndex, true))
             {
                 dataGridViewSim.CurrentCell = null;
 
@@ -1562,7 +1560,7 @@ namespace ViCSiM
                 index = dataGridViewSim.CurrentCell.RowIndex;
             }
 
-            if (LogSimControl(1, index, true))
+            if (LogSimControl((byte)CCmnDef.CTRL_MODE.Run, index, true))
             {
                 dataGridViewSim.CurrentCell = null;
 
@@ -1586,11 +1584,11 @@ namespace ViCSiM
 
             // The status read after the stop gives the row the replay ended on. The current cell
             // moves there when that row exists.
-            LogSimControl(0, 0, true);
+            LogSimControl((byte)CCmnDef.CTRL_MODE.Stop, 0, true);
 
             if (m_YellowIndex >= 0)
             {
-                for (int i = 4; i <= 12; i++)
+                for (int i = (int)Col.Dir; i <= (int)Col.Label; i++)
                 {
                     dataGridViewSim[i, m_YellowIndex].Style.BackColor = CCmnDef.DGV_BACKCOLOR;
                     dataGridViewSim[i, m_YellowIndex].Style.Font = CCmnDef.DGV_FONT;
@@ -1682,7 +1680,7 @@ namespace ViCSiM
             // ステップ実行
             CCmnDef.StartingMon(m_EnvSettings.LogSettings.Option.fDuringRun);
 
-            if (LogSimControl(2, m_RunIndex, true))
+            if (LogSimControl((byte)CCmnDef.CTRL_MODE.Step, m_RunIndex, true))
             {
                 SetButtonEnable(false);
             }
@@ -2155,7 +2153,7 @@ namespace ViCSiM
             // row is yellow.
             if (m_YellowIndex >= 0)
             {
-                for (int i = 4; i <= 12; i++)
+                for (int i = (int)Col.Dir; i <= (int)Col.Label; i++)
                 {
                     dgv[i, m_YellowIndex].Style.BackColor = CCmnDef.DGV_BACKCOLOR;
                     dgv[i, m_YellowIndex].Style.Font = CCmnDef.DGV_FONT;
@@ -2164,7 +2162,7 @@ namespace ViCSiM
 
             m_YellowIndex = m_RunIndex = run_index;
 
-            for (int i = 4; i <= 12; i++)
+            for (int i = (int)Col.Dir; i <= (int)Col.Label; i++)
             {
                 dgv[i, m_RunIndex].Style.BackColor = DGV_SIM_BACKCOLOR;
                 dgv[i, m_RunIndex].Style.Font = CCmnDef.DGV_BOLD_FONT;
@@ -2499,7 +2497,7 @@ namespace ViCSiM
                     e.Value = CCmnDef.DIR_TYPE[simData.Dir];
                     break;
                 case (int)Col.Type:  // Type
-                    if (simData.Ch < 2)
+                    if (simData.Ch < CCmnDef.LIN_CH)
                     {
                         e.Value = CCmnDef.CAN_FRAME_TYPE[simData.Type];
                     }
@@ -2516,7 +2514,7 @@ namespace ViCSiM
                     }
                     break;
                 case (int)Col.Id:  // ID
-                    if (simData.Ch < 2)
+                    if (simData.Ch < CCmnDef.LIN_CH)
                     {
                         id = Convert.ToByte(simData.fExId);
                         e.Value = simData.Id[id].ToString(CCmnDef.ID_FORMAT[id]);
@@ -2536,20 +2534,20 @@ namespace ViCSiM
                     data = "";
                     // Data bytes show for CAN data frames (Type 0) and for all LIN rows. CAN
                     // remote frames show an empty cell.
-                    if (((simData.Ch < 2) && (simData.Type == 0)) || (simData.Ch > 1))
+                    if (((simData.Ch < CCmnDef.LIN_CH) && (simData.Type == 0)) || (simData.Ch >= CCmnDef.LIN_CH))
                     {
                         int Dlc = simData.Dlc;
 
                         for (int i = 0; i < Dlc; i++) 
                         {
-                            // Bits 0x300 of each mask entry choose the text: 0x200 shows XX, 0x300
-                            // shows **, and any other value shows the byte in hex.
-                            switch (simData.DataMask[i] & 0x300 )
+                            // The XX and S bits of each mask entry choose the text: XX alone shows
+                            // XX, both show **, and any other value shows the byte in hex.
+                            switch (simData.DataMask[i] & (Def.MASK_XX | Def.MASK_S))
                             {
-                                case 0x200:
+                                case Def.MASK_XX:
                                     data = data + "XX" + " ";
                                     break;
-                                case 0x300:
+                                case Def.MASK_XX | Def.MASK_S:
                                     data = data + "**" + " ";
                                     break;
                                 default:
@@ -2562,7 +2560,7 @@ namespace ViCSiM
 
                     break;
                 case (int)Col.Cs:  // CS
-                    if (simData.Ch > 1)
+                    if (simData.Ch >= CCmnDef.LIN_CH)
                     {
                         e.Value = CCmnDef.ST_CS_TYPE[simData.CsType];
                     }
@@ -3069,7 +3067,7 @@ namespace ViCSiM
                 // row gives 60000.
                 while (count < 59992)    // 480 / 8 = 60 makes 60 * 999 = 59940 + 52 is the limit 
                 {
-                    if (m_simDataList[Count_all_data + row_num].Ch < 2) // CANフレーム
+                    if (m_simDataList[Count_all_data + row_num].Ch < CCmnDef.LIN_CH) // CANフレーム
                     {
                         count += 27; // 4 + 2 + 1 + 8 + 12
                     }
@@ -3182,7 +3180,7 @@ namespace ViCSiM
                 }
             }
 
-            if (0 != mode)
+            if ((byte)CCmnDef.CTRL_MODE.Stop != mode)
             {
                 // 実行（ステップおよび継続を含む）
                 if (!SetSimDataAll())
