@@ -248,8 +248,7 @@ namespace ViCSiM
             Cmd[Size++] = Cmd_Id;
             Cmd[Size++] = CtrlCode;
 
-            int CmdSize = (int)Size;
-            uint error = WriteCommand(Cmd, (uint)CmdSize);
+            uint error = WriteCommand(Cmd, Size);
             if (ERR_SUCCESS != error)
             {
                 return error;
@@ -282,7 +281,7 @@ namespace ViCSiM
             // DataSize is limited to the send buffer minus the 8-byte header.
             if (DataSize > (m_SendBuff.Length - 8))
             {
-                return error = ERR_PARAM;
+                return ERR_PARAM;
             }
 
             // 初期化
@@ -303,10 +302,7 @@ namespace ViCSiM
             m_SendCount = Size + DataSize;
             m_SendBuff[CMD_LEN_HI] = (byte)((m_SendCount >> 0x08) & 0xff);
             m_SendBuff[CMD_LEN_LO] = (byte)(m_SendCount & 0xff);
-            int SendSize = (int)m_SendCount;
-
-
-            error = WriteCommand(m_SendBuff, (uint)SendSize);
+            error = WriteCommand(m_SendBuff, m_SendCount);
             if (ERR_SUCCESS != error)
             {
                 return error;
@@ -544,11 +540,10 @@ namespace ViCSiM
 
             // The length is filled in only after building the frame, because it depends on the
             // branch taken above. Both branches give 9 bytes.
-            int uiSize = (int)Size;
-            Cmd[CMD_LEN_HI] = (byte)(uiSize >> 8 & 0xff);
-            Cmd[CMD_LEN_LO] = (byte)(uiSize & 0xff);
+            Cmd[CMD_LEN_HI] = (byte)(Size >> 8 & 0xff);
+            Cmd[CMD_LEN_LO] = (byte)(Size & 0xff);
 
-            uint error = WriteCommand(Cmd, (uint)uiSize);
+            uint error = WriteCommand(Cmd, Size);
             if (ERR_SUCCESS != error)
             {
                 return error;
@@ -593,11 +588,10 @@ namespace ViCSiM
             Cmd[Size++] = Setting.baudrate;
             Cmd[Size++] = Convert.ToByte(Setting.fPullUp);
 
-            int uiSize = (int)Size;
-            Cmd[CMD_LEN_HI] = (byte)(uiSize >> 8 & 0xff);
-            Cmd[CMD_LEN_LO] = (byte)(uiSize & 0xff);
+            Cmd[CMD_LEN_HI] = (byte)(Size >> 8 & 0xff);
+            Cmd[CMD_LEN_LO] = (byte)(Size & 0xff);
 
-            uint error = WriteCommand(Cmd, (uint)uiSize);
+            uint error = WriteCommand(Cmd, Size);
             if (ERR_SUCCESS != error)
             {
                 return error;
@@ -785,7 +779,7 @@ namespace ViCSiM
                 // Header生成
                 m_SendBuff[Size++] = GetFrameHeader(WkFrame.Dlc, WkFrame.Type, 0x00, WkFrame.Ch);
 
-                if (WkFrame.Ch < 0x02)
+                if (WkFrame.Ch < CCmnDef.LIN_CH)
                 {
                     // CAN0,CAN1の場合
 
@@ -877,7 +871,7 @@ namespace ViCSiM
             Size = 0;
             Res[Size++] = 0x11;
             Res[Size++] = 0x00;
-            Res[Size++] = (byte)5;
+            Res[Size++] = 0x05;
             // The expected reply echoes whichever command ID the last Set... call left in
             // m_SendBuff[3].
             Res[Size++] = m_SendBuff[3];
@@ -963,7 +957,7 @@ namespace ViCSiM
             // Header生成
             m_SendBuff[Size++] = GetFrameHeader(SendFrame.Frame.Dlc, SendFrame.Frame.Type, 0x01, SendFrame.Frame.Ch);
 
-            if (SendFrame.Frame.Ch < 0x02)
+            if (SendFrame.Frame.Ch < CCmnDef.LIN_CH)
             {
                 // CAN0,CAN1の場合
 
@@ -1545,9 +1539,7 @@ namespace ViCSiM
 
             Cmd[CMD_LEN_HI] = (byte)(Size >> 0x08 & 0xff);
             Cmd[CMD_LEN_LO] = (byte)(Size & 0xff);
-            uint uiSize = (uint)Size;
-
-            uint error = WriteCommand(Cmd, uiSize);
+            uint error = WriteCommand(Cmd, Size);
             if (ERR_SUCCESS != error)
             {
                 return error;
@@ -1580,7 +1572,6 @@ namespace ViCSiM
             uint Size = 0;
             uint TmpId;
             byte Cmd_Id = 0x12;
-            byte uiSize;
 
             byte[] Cmd = new byte[15];
 
@@ -1612,9 +1603,7 @@ namespace ViCSiM
 
             Cmd[CMD_LEN_HI] = (byte)(Size >> 0x08 & 0xff);
             Cmd[CMD_LEN_LO] = (byte)(Size & 0xff);
-            uiSize = (byte)Size;
-
-            uint error = WriteCommand(Cmd, uiSize);
+            uint error = WriteCommand(Cmd, Size);
             if (ERR_SUCCESS != error)
             {
                 return error;
@@ -1640,7 +1629,6 @@ namespace ViCSiM
             byte[] Cmd = new byte[15];
 
             byte Cmd_Id = 0x11;
-            byte uiSize;
 
             // 初期化
             Array.Clear(Cmd, 0, Cmd.Length);
@@ -1661,9 +1649,7 @@ namespace ViCSiM
 
             Cmd[CMD_LEN_HI] = (byte)(Size >> 0x08 & 0xff);
             Cmd[CMD_LEN_LO] = (byte)(Size & 0xff);
-            uiSize = (byte)Size;
-
-            uint error = WriteCommand(Cmd, uiSize);
+            uint error = WriteCommand(Cmd, Size);
             if (ERR_SUCCESS != error)
             {
                 return error;
@@ -1687,7 +1673,6 @@ namespace ViCSiM
             uint Size = 0;
             byte TmpId;
             byte Cmd_Id = 0x12;
-            byte uiSize;
 
             byte[] Cmd = new byte[15];
 
@@ -1711,9 +1696,7 @@ namespace ViCSiM
             Cmd[Size++] = TmpId;
             Cmd[CMD_LEN_HI] = (byte)(Size >> 0x08 & 0xff);
             Cmd[CMD_LEN_LO] = (byte)(Size & 0xff);
-            uiSize = (byte)Size;
-
-            uint error = WriteCommand(Cmd, uiSize);
+            uint error = WriteCommand(Cmd, Size);
             if (ERR_SUCCESS != error)
             {
                 return error;
@@ -1737,26 +1720,26 @@ namespace ViCSiM
         //変換後エラーコード
         public uint GetViCSiMInterfaceError()
         {
-            // Device error codes 7 and 8 become ERR_COM_FROM_VICSIM, codes 1-6 and 9-13 are
-            // returned unchanged, and anything else becomes ERR_UNKNOWN.
+            // Transfer time-outs and cancels become ERR_COM_FROM_VICSIM, the other interface
+            // error codes are returned unchanged, and anything else becomes ERR_UNKNOWN.
             uint error = VicsimInterfacew.GetLastError(m_DeviceNo);
             switch (error)
             {
-                case 7:
-                case 8:
+                case VicsimInterfacew.ERR_TRANSFER_TIMEOUT:
+                case VicsimInterfacew.ERR_TRANSFER_CANCEL:
                     error = ERR_COM_FROM_VICSIM; 
                     break;
-                case 1:
-                case 2:
-                case 3:
-                case 4:
-                case 5:
-                case 6:
-                case 9:
-                case 10:
-                case 11:
-                case 12:
-                case 13:
+                case VicsimInterfacew.ERR_SYSTEM:
+                case VicsimInterfacew.ERR_NO_DEVICE:
+                case VicsimInterfacew.ERR_IN_USE:
+                case VicsimInterfacew.ERR_INVALID_DEVICENO:
+                case VicsimInterfacew.ERR_INVALID_ARGUMENT:
+                case VicsimInterfacew.ERR_INTERNAL:
+                case VicsimInterfacew.ERR_TRANSFER_FAIL:
+                case VicsimInterfacew.ERR_DEVICE:
+                case VicsimInterfacew.ERR_DEVICE_REMOVED:
+                case VicsimInterfacew.ERR_BUFF_OVERFLOW:
+                case VicsimInterfacew.ERR_MEMSIZE:
                     break;
                 default:
                     // 想定外のエラー
@@ -1896,7 +1879,7 @@ namespace ViCSiM
             Cmd[Size++] = (byte)((Index >> 0x10) & 0xff);
             Cmd[Size++] = (byte)((Index >> 0x08) & 0xff);
             Cmd[Size++] = (byte)(Index & 0xff);
-            if (SimData.Ch < 0x02)
+            if (SimData.Ch < CCmnDef.LIN_CH)
             {
                 TmpEId = Convert.ToByte(SimData.fExId);
                 TmpId = (uint)(SimData.Id[TmpEId] | (TmpEId << 31));
