@@ -46,8 +46,8 @@ namespace ViCSiM
 		/* フォーム間メッセージ(開始/停止はFormMainのWM_CYCLIC_START/STOPと同じ値) */
 		public enum USER_MSG
 		{
-			MSG_SHORTCUT_START = 1134,
-			MSG_SHORTCUT_STOP = 1135,
+			MSG_SHORTCUT_START = WM_START_MONITOR,
+			MSG_SHORTCUT_STOP = WM_STOP_MONITOR,
 			MSG_CUT_ENABLE = WM_COPY_ENABLE,
 			MSG_CUT_DISABLE = WM_COPY_DISABLE,
 			MSG_STATUS_CHECK_DB_ENABLE = WM_ENABLE,
@@ -158,7 +158,7 @@ namespace ViCSiM
 		public static bool fRedo;
 		public static bool fDevExist;				/* ViCSiMが見つかった */
 		public static bool[] ShortcutKeys = new bool[27];	/* true = キー未使用 */
-		public static uint ErrorNo = 240;			/* 開始処理中のエラー(240は正常) */
+		public static uint ErrorNo = CBULIB_APL.CM_LIB_RSP_NOMAL;	/* 開始処理中のエラー(240は正常) */
 		public static bool fError;					/* trueの間はエラーを表示せずErrorNoに残す */
 		#endregion
 

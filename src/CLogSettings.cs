@@ -75,7 +75,6 @@ namespace ViCSiM
 				// With GRAPH_X_WIDTH[0] = 1 and GRAPH_DEF_Y_INTERVAL = 1000, this gives 1 * 1000 /
 				// 50 + 1 = 21 samples.
 				this.DataLen	= GRAPH_X_WIDTH[ 0 ] * GRAPH_DEF_Y_INTERVAL / 50 + 1;
-				this.Setting	= new GRAPH_DATA[GRAPH_NUM];
 				// XWidth is an index into GRAPH_X_WIDTH, not a width, so 0 selects the first
 				// entry, which is 1.
 				this.XWidth		= 0;	//初期値が 1
@@ -83,8 +82,6 @@ namespace ViCSiM
 				this.Cursor1ColorRgb = CCmnDef.ConvetColorToRgb( Color.Blue );
 				this.Cursor2ColorRgb = CCmnDef.ConvetColorToRgb( Color.RoyalBlue );
 
-				// Setting is allocated a second time here, which replaces the array made above
-				// before any element is filled.
 				this.Setting	= new GRAPH_DATA[GRAPH_NUM];
 				for (int i = 0; i < GRAPH_NUM; i++ )
 				{

@@ -258,10 +258,10 @@ namespace ViCSiM {
             /* 多国語対応  */
             /*-------------*/
             this.Text = CMultiLang.GetCultureString("TITLE_DLG_DEV");
-            // Mode 1 forces listen-only on for both CAN channels and locks it. Any other mode
-            // value forces bus-off recovery on and locks it instead. Both checks go through the
+            // Simulation mode forces listen-only on for both CAN channels and locks it. Any other
+            // mode value forces bus-off recovery on and locks it instead. Both checks go through the
             // bindings, so the forced value also lands in the copies.
-            if (m_mode == 1) {
+            if (m_mode == (byte)CCmnDef.Mode.Simulation) {
                 checkBoxLmCan1.Checked = true;
                 checkBoxLmCan1.Enabled = false;
                 checkBoxLmCan2.Checked = true;

@@ -1181,14 +1181,14 @@ namespace ViCSiM
                         if (false == setting.fEnDlc || setting.Dlc > col)
                         {
                             // Data Mask
-                            switch (setting.DataMask[col] & 0x300)
+                            switch (setting.DataMask[col] & (Def.MASK_XX | Def.MASK_S))
                             {
-                                // Only mask bits 0x300 matter for display. 0x200 shows "XX", 0x300
-                                // shows "**", and 0x000 or 0x100 show the byte value.
-                                case 0x200:
+                                // Only the XX and S mask bits matter for display. XX alone shows
+                                // "XX", both show "**", and none or S alone show the byte value.
+                                case Def.MASK_XX:
                                     dgv[(int)ColGraph.D0 + col, index].Value = "XX";
                                     break;
-                                case 0x300:
+                                case Def.MASK_XX | Def.MASK_S:
                                     dgv[(int)ColGraph.D0 + col, index].Value = "**";
                                     break;
                                 default:
@@ -1358,12 +1358,12 @@ namespace ViCSiM
                             string str;
                             int num = (int)ColAlarm.D0 + col;
                             // Data Mask
-                            switch (setting.DataMask[col] & 0x300)
+                            switch (setting.DataMask[col] & (Def.MASK_XX | Def.MASK_S))
                             {
-                                case 0x200:
+                                case Def.MASK_XX:
                                     str = "XX";
                                     break;
-                                case 0x300:
+                                case Def.MASK_XX | Def.MASK_S:
                                     str = "**";
                                     break;
                                 default:
