@@ -1152,10 +1152,10 @@ namespace ViCSiM
                 if (setting.fEnId)
                 {
                     int exIndex;
-                    // On channels below 2, fExId picks Id entry 0 or 1. Other channels always use
+                    // On CAN channels, fExId picks Id entry 0 or 1. LIN channels always use
                     // the last entry. exIndex indexes both Id and ID_FORMAT, so both need the same
                     // length.
-                    if (2 > setting.Ch)
+                    if (CCmnDef.LIN_CH > setting.Ch)
                     {
                         exIndex = Convert.ToByte(setting.fExId);
                     }
@@ -1297,10 +1297,10 @@ namespace ViCSiM
                 // Type
                 if (setting.fEnType)
                 {
-                    // Channels below 2 use the CAN frame type table. Other channels use the master
+                    // CAN channels use the CAN frame type table. LIN channels use the master
                     // table when Dir is 1 and the slave table otherwise. Type must index into
                     // whichever table is chosen.
-                    if (2 > setting.Ch)
+                    if (CCmnDef.LIN_CH > setting.Ch)
                     {
                         dgv[(int)ColAlarm.Type, index].Value = CCmnDef.CAN_FRAME_TYPE[setting.Type];
                     }
@@ -1321,9 +1321,9 @@ namespace ViCSiM
                 if (setting.fEnId)
                 {
                     int exIndex = Convert.ToByte(setting.fExId);
-                    // Same rule as the graph row: channels 2 and up use the last Id entry instead
-                    // of the fExId choice.
-                    if (2 <= setting.Ch)
+                    // Same rule as the graph row: LIN channels use the last Id entry instead of the
+                    // fExId choice.
+                    if (CCmnDef.LIN_CH <= setting.Ch)
                     {
                         exIndex = setting.Id.Length - 1;
                     }
@@ -1341,10 +1341,10 @@ namespace ViCSiM
                     {
                         dgv[(int)ColAlarm.D0 + col, index].Value = "";
                     }
-                    // Data bytes are shown only for channels below 2 with Type 0, or for any
-                    // channel from 2 up.
-                    if ((2 > setting.Ch && 0 == setting.Type) ||
-                        (2 <= setting.Ch))
+                    // Data bytes are shown only for CAN channels with Type 0, or for any LIN
+                    // channel.
+                    if ((CCmnDef.LIN_CH > setting.Ch && 0 == setting.Type) ||
+                        (CCmnDef.LIN_CH <= setting.Ch))
                     {
                         int len = 8;
                         if (setting.fEnDlc == true)

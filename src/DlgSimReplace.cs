@@ -301,12 +301,12 @@ namespace ViCSiM
         }
 
         /// <summary>
-        /// Runs only for Ch above 1; otherwise the checksum list is left as it is. The Dir/Type
+        /// Runs only for LIN channels; otherwise the checksum list is left as it is. The Dir/Type
         /// pairs (1,0) and (0,1) offer ALL_CS_TYPE, and the rest offer CHECKSUM_TYPE.
         /// </summary>
         private void setCondCsComboBox(SimCond simCond)
         {
-            if (1 < simCond.Ch)
+            if (CCmnDef.LIN_CH <= simCond.Ch)
             {
                 if (((simCond.Dir == 1) && (simCond.Type == 0))
                         || ((simCond.Dir == 0) && (simCond.Type == 1)))
@@ -328,7 +328,7 @@ namespace ViCSiM
 
         private void setRptCsComboBox(SimCond option)
         {
-            if (1 < option.Ch)
+            if (CCmnDef.LIN_CH <= option.Ch)
             {
                 if (((option.Dir == 1) && (option.Type == 0))
                         || ((option.Dir == 0) && (option.Type == 1)))
